@@ -8,7 +8,7 @@ using DG.Tweening.Core;
 public class Entrance : MonoBehaviour
 {
     private static LuaEnv.CustomLoader customLoader = null;
-    private static LuaDLL.lua_CSFunction csFunction = null;
+    private static XLua.LuaDLL.lua_CSFunction csFunction = null;
 
     /// <summary>
     /// Order matters: logging and crash reporting come first so failures in later init are

@@ -222,6 +222,24 @@ public static class Extensions
         return false;
     }
 
+    /// <summary>
+    /// "k=v&k2=v2" 转字典; a pair without "=" maps its key to an empty value.
+    /// </summary>
+    public static Dictionary<string, string> StringToDict(this string str)
+    {
+        var dict = new Dictionary<string, string>();
+        foreach (var pair in str.Split('&'))
+        {
+            if (pair.Length == 0)
+            {
+                continue;
+            }
+            int index = pair.IndexOf('=');
+            dict[index < 0 ? pair : pair.Substring(0, index)] = index < 0 ? string.Empty : pair.Substring(index + 1);
+        }
+        return dict;
+    }
+
     public static void DropDownAddOptions(this Dropdown dropdown, string[] options)
     {
         dropdown.AddOptions(new List<string>(options));

@@ -1,5 +1,6 @@
 using UnityEngine;
 using XLua;
+using ALRIRIO;
 
 [Hotfix]
 [LuaCallCSharp]

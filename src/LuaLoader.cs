@@ -2,6 +2,8 @@ using System.IO;
 using UnityEngine;
 using XLua;
 
+namespace QFramework;
+
 [Hotfix(HotfixFlag.Stateless)]
 [LuaCallCSharp(GenFlag.No)]
 public class LuaLoader {

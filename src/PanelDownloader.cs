@@ -160,7 +160,7 @@ public class PanelDownloader
 	private static Action<ResourceWebRequester, object> rq;
 	private static void DownloadPanelComplete(object result, object param)
 	{
-		byte[] bytes = result as byte[]; //返回的文件
+		byte[] bytes = (result as ResourceWebRequester).bytes; //返回的文件
 		var paramList = param as object[];
 		string path = paramList[0] as string;
 		var downloadList = paramList[1] as List<string>;

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using XLua;
+using ALRIRIO;
 
 [LuaCallCSharp]
 [Hotfix]

@@ -30,7 +30,7 @@ public class ToastManager : Singleton<ToastManager>
 
         //加载预设
         string path = ResourceUtil.PackagePathToAssetsPath(TOAST_ITEM_PATH);
-        ResourceWebRequester request = ResourceManager.Instance.LoadFileAsync(TOAST_ITEM_PATH);
+        ResourceWebRequester request = ResourceManager.Instance.LoadFileAsync(TOAST_ITEM_PATH, null, null, true);
         while (!request.isDone)
         {
             yield return null;

@@ -12,6 +12,7 @@ using XLua;
 public class UIManager : Singleton<UIManager>
 {
     #region 字段
+    public enum MutexType { Close = 2 }//关闭时逆向触发互斥 (PanelRules.MutexPanel type 2)
     private const string ROOT_PREFAB = "Cameras/UICamera.prefab";
     private const string ROOT_CANVAS = "Canvas/RootSafeArea";//主画布
     private const string ROOT_FRINGE = "Canvas/Fringe";

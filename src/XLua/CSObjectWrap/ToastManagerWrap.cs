@@ -2,6 +2,7 @@ using System;
 using UnityEngine;
 using System.Collections.Generic;
 using XLua;
+using LuaAPI = XLua.LuaDLL.Lua;
 using System.Collections;
 
 
@@ -53,7 +54,7 @@ namespace XLua.CSObjectWrap
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
 				// The class table is stack slot 1 when Lua calls it, so a count of 1 means no
 				// constructor arguments; any argument falls through to the error.
-				if(LuaDLL.lua_gettop(L) == 1)
+				if(LuaAPI.lua_gettop(L) == 1)
 				{
 					
 					ToastManager gen_ret = new ToastManager();
@@ -65,9 +66,9 @@ namespace XLua.CSObjectWrap
 			}
 			catch(System.Exception gen_e) {
 				// luaL_error raises a Lua error; the return only satisfies the int signature.
-				return LuaDLL.luaL_error(L, "c# exception:" + gen_e);
+				return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
 			}
-            return LuaDLL.luaL_error(L, "invalid arguments to ToastManager constructor!");
+            return LuaAPI.luaL_error(L, "invalid arguments to ToastManager constructor!");
             
         }
         
@@ -97,7 +98,7 @@ namespace XLua.CSObjectWrap
                 
             }
             catch(System.Exception gen_e) {
-                return LuaDLL.luaL_error(L, "c# exception:" + gen_e);
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
         }
         
@@ -111,11 +112,11 @@ namespace XLua.CSObjectWrap
             
             
             
-                int gen_param_count = LuaDLL.lua_gettop(L);
+                int gen_param_count = LuaAPI.lua_gettop(L);
             
                 // Overloads are tried from most to fewest arguments; nil is accepted as content
                 // and arrives as null.
-                if(gen_param_count == 4&& (LuaDLL.lua_isnil(L, 2) || LuaDLL.lua_type(L, 2) == LuaTypes.LUA_TSTRING)&& (LuaDLL.lua_type(L, 3) == LuaTypes.LUA_TNUMBER)&& (LuaDLL.lua_type(L, 4) == LuaTypes.LUA_TNUMBER))
+                if(gen_param_count == 4&& (LuaAPI.lua_isnil(L, 2) || LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TSTRING)&& (LuaAPI.lua_type(L, 3) == LuaTypes.LUA_TNUMBER)&& (LuaAPI.lua_type(L, 4) == LuaTypes.LUA_TNUMBER))
                 {
                     string _content = LuaAPI.lua_tostring(L, 2);
                     int _type = LuaAPI.xlua_tointeger(L, 3);
@@ -127,7 +128,7 @@ namespace XLua.CSObjectWrap
                     
                     return 0;
                 }
-                if(gen_param_count == 3&& (LuaDLL.lua_isnil(L, 2) || LuaDLL.lua_type(L, 2) == LuaTypes.LUA_TSTRING)&& (LuaDLL.lua_type(L, 3) == LuaTypes.LUA_TNUMBER))
+                if(gen_param_count == 3&& (LuaAPI.lua_isnil(L, 2) || LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TSTRING)&& (LuaAPI.lua_type(L, 3) == LuaTypes.LUA_TNUMBER))
                 {
                     string _content = LuaAPI.lua_tostring(L, 2);
                     int _type = LuaAPI.xlua_tointeger(L, 3);
@@ -139,7 +140,7 @@ namespace XLua.CSObjectWrap
                     
                     return 0;
                 }
-                if(gen_param_count == 2&& (LuaDLL.lua_isnil(L, 2) || LuaDLL.lua_type(L, 2) == LuaTypes.LUA_TSTRING))
+                if(gen_param_count == 2&& (LuaAPI.lua_isnil(L, 2) || LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TSTRING))
                 {
                     string _content = LuaAPI.lua_tostring(L, 2);
                     
@@ -153,11 +154,11 @@ namespace XLua.CSObjectWrap
                 
             }
             catch(System.Exception gen_e) {
-                return LuaDLL.luaL_error(L, "c# exception:" + gen_e);
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
             
             // Reached for any other argument count or types, such as a string in the type slot.
-            return LuaDLL.luaL_error(L, "invalid arguments to ToastManager.Show!");
+            return LuaAPI.luaL_error(L, "invalid arguments to ToastManager.Show!");
             
         }
         
@@ -183,7 +184,7 @@ namespace XLua.CSObjectWrap
                 
             }
             catch(System.Exception gen_e) {
-                return LuaDLL.luaL_error(L, "c# exception:" + gen_e);
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
         }
         
@@ -196,7 +197,7 @@ namespace XLua.CSObjectWrap
 			    
                 translator.Push(L, ToastManager.toastList);
             } catch(System.Exception gen_e) {
-                return LuaDLL.luaL_error(L, "c# exception:" + gen_e);
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
             return 1;
         }
@@ -208,7 +209,7 @@ namespace XLua.CSObjectWrap
                 
 			    LuaAPI.lua_pushnumber(L, ToastManager.MOVE_SPEED);
             } catch(System.Exception gen_e) {
-                return LuaDLL.luaL_error(L, "c# exception:" + gen_e);
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
             return 1;
         }
@@ -221,7 +222,7 @@ namespace XLua.CSObjectWrap
 			    // Static setters get the new value in slot 1, since there is no instance.
 			    ToastManager.toastList = (System.Collections.Generic.List<ToastItem>)translator.GetObject(L, 1, typeof(System.Collections.Generic.List<ToastItem>));
             } catch(System.Exception gen_e) {
-                return LuaDLL.luaL_error(L, "c# exception:" + gen_e);
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
             return 0;
         }
@@ -235,7 +236,7 @@ namespace XLua.CSObjectWrap
 			    // double is narrowed to float.
 			    ToastManager.MOVE_SPEED = (float)LuaAPI.lua_tonumber(L, 1);
             } catch(System.Exception gen_e) {
-                return LuaDLL.luaL_error(L, "c# exception:" + gen_e);
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
             return 0;
         }

@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using XLua;
+using LuaAPI = XLua.LuaDLL.Lua;
 
 
 namespace XLua.CSObjectWrap
@@ -44,7 +45,7 @@ namespace XLua.CSObjectWrap
 			try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
 				// Slot 1 is the class table, so only the no-argument constructor is accepted.
-				if(LuaDLL.lua_gettop(L) == 1)
+				if(LuaAPI.lua_gettop(L) == 1)
 				{
 					
 					UIBase gen_ret = new UIBase();
@@ -55,9 +56,9 @@ namespace XLua.CSObjectWrap
 				
 			}
 			catch(System.Exception gen_e) {
-				return LuaDLL.luaL_error(L, "c# exception:" + gen_e);
+				return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
 			}
-            return LuaDLL.luaL_error(L, "invalid arguments to UIBase constructor!");
+            return LuaAPI.luaL_error(L, "invalid arguments to UIBase constructor!");
             
         }
         
@@ -70,7 +71,7 @@ namespace XLua.CSObjectWrap
                 UIBase gen_to_be_invoked = (UIBase)translator.FastGetCSObj(L, 1);
                 LuaAPI.lua_pushboolean(L, gen_to_be_invoked.visible);
             } catch(System.Exception gen_e) {
-                return LuaDLL.luaL_error(L, "c# exception:" + gen_e);
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
             return 1;
         }
@@ -85,7 +86,7 @@ namespace XLua.CSObjectWrap
                 // count as true.
                 gen_to_be_invoked.visible = LuaAPI.lua_toboolean(L, 2);
             } catch(System.Exception gen_e) {
-                return LuaDLL.luaL_error(L, "c# exception:" + gen_e);
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
             return 0;
         }

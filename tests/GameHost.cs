@@ -1,0 +1,52 @@
+using System;
+using System.IO;
+using UnityEditor;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Starts the game once for the whole test run, as example/ does: the bundles of the project's
+/// Assets and of tests/data are built into the package, and Entrance runs on the frame driver.
+/// </summary>
+public static class GameHost
+{
+    public static string Root { get; private set; }
+    public static string Work { get; private set; }
+    static bool booted;
+
+    public static void Boot()
+    {
+        if (booted) return;
+        booted = true;
+        string root = AppContext.BaseDirectory;
+        while (!Directory.Exists(Path.Combine(root, "Assets")) || !Directory.Exists(Path.Combine(root, "tests")))
+            root = Path.GetDirectoryName(root);
+        Root = root;
+        Work = Path.Combine(Path.GetTempPath(), "game-tests-" + Environment.ProcessId);
+        Application.streamingAssetsPath = Path.Combine(Work, "StreamingAssets");
+        Application.persistentDataPath = Path.Combine(Work, "persistent");
+        BuildPipeline.assetRoots.Add(Path.Combine(root, "tests", "data"));
+        BuildPipeline.assetRoots.Add(root);
+        BuildPipeline.BuildAssetBundles(Path.Combine(Application.streamingAssetsPath, "Bundles"), BuildAssetBundleOptions.None, BuildTarget.Android);
+        new GameObject("Entrance").AddComponent<Entrance>();
+        Assert.True(Frames(() => ObjectPoolManager.Instance.IsExistPool(ToastManager.TOAST_POOL)), "boot did not finish");
+    }
+
+    /// <summary>Runs frames until the condition holds, at most a few seconds of them.</summary>
+    public static bool Frames(Func<bool> condition, float deltaTime = 0.02f)
+    {
+        return EngineLoop.RunUntil(condition, deltaTime, 400);
+    }
+
+    public static void Frames(int count, float deltaTime = 0.02f)
+    {
+        for (int i = 0; i < count; i++) EngineLoop.Frame(deltaTime);
+    }
+
+    public static object[] Lua(string chunk)
+    {
+        return Global.luaEnv.DoString(chunk);
+    }
+}
