@@ -77,7 +77,7 @@ public class LuaLoader {
     }
 
     private static string GetPersistentDataPath(string filename) {
-        string tempUrl = string.Empty;
+        string tempUrl = filename;
         if(filename.IndexOf("/") != -1) {
             tempUrl = filename;
         } else if(filename.IndexOf("Panel") != -1) {
