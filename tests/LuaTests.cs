@@ -53,7 +53,7 @@ public class LuaTests
         global::Lua.CallStatic("Test/Values", "Static", 1, 2);
         Assert.Equal(new object[] { 1L, 2L }, global::Lua.Get<object[]>("Test/Values", "lastStatic", true));
         Assert.Equal(6L, global::Lua.CallStatic2("Test/Values", "Sum", 1, 2, 3));
-        GameHost.Lua("require('Test/Values').count = 11");
+        GameHost.Lua("require('Test/Values').total = 11");
         Assert.Equal(11L, global::Lua.CallStatic2("Test/Values", "Count"));
     }
 
