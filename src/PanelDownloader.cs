@@ -95,7 +95,7 @@ public class PanelDownloader
 		{
 			parentPanelName = parentPanelName.Substring(0, index);
 		}
-		string panelPath = string.Format("UI/{0}/{1}.prefab", parentPanelName, panelName);
+		string panelPath = ResourceUtil.AssetBundlePathToAssetBundleName(string.Format("UI/{0}/{1}.prefab", parentPanelName, panelName));
 		if (!ResourceUtil.Exists(panelPath))
 		{
 			downloadList.Add(panelPath);
@@ -170,9 +170,9 @@ public class PanelDownloader
 		if (bytes != null)
 		{
 			path = path.Substring(0, path.IndexOf("?"));
-			// "subpackage/Bundles/..." becomes "/Bundles/...", which is appended to
+			// "subpackage/Bundles/<platform>/..." becomes "/Bundles/...", which is appended to
 			// persistentDataPath.
-			path = path.Replace("subpackage", string.Empty);
+			path = path.Replace("subpackage/Bundles/" + ResourceUtil.GetPlatformName(), "/Bundles");
 			path = Application.persistentDataPath + path;
 			IOUtil.CheckFileAndCreateDirWhenNeeded(path);
 			//把文件存储到可下载目录

@@ -50,3 +50,24 @@ public static class GameHost
         return Global.luaEnv.DoString(chunk);
     }
 }
+
+/// <summary>The panels the tests open, reached through the program's own UIManager.</summary>
+public static class Panels
+{
+    public static UIPanel Open(string name, object data = null)
+    {
+        Singleton<UIManager>.Instance.ShowPanel(name, data);
+        GameHost.Frames(() => Singleton<UIManager>.Instance.GetPanel(name) != null);
+        return Singleton<UIManager>.Instance.GetPanel(name);
+    }
+
+    public static object Field(string module, string field)
+    {
+        return GameHost.Lua("return require('" + module + "').Instance." + field)[0];
+    }
+
+    public static void SetRule(string panel, string rule)
+    {
+        GameHost.Lua("require('Defines/PanelRules').rules['" + panel + "'] = " + rule);
+    }
+}

@@ -30,10 +30,11 @@ namespace UnityEngine
         internal bool destroyed;
         internal float destroyAt = -1;
 
+        /// <summary>A component's name is its GameObject's.</summary>
         public string name
         {
-            get { CheckAlive(); return objectName; }
-            set { CheckAlive(); objectName = value; }
+            get { CheckAlive(); return this is Component c && c.owner != null ? c.owner.name : objectName; }
+            set { CheckAlive(); if (this is Component c && c.owner != null) c.owner.name = value; else objectName = value; }
         }
 
         internal void CheckAlive()
@@ -44,7 +45,7 @@ namespace UnityEngine
 
         public int GetInstanceID() { return instanceId; }
 
-        public override string ToString() { return destroyed ? "null" : objectName + " (" + GetType().FullName + ")"; }
+        public override string ToString() { return destroyed ? "null" : name + " (" + GetType().FullName + ")"; }
         public override bool Equals(object other) { return other is Object o ? this == o : other == null && destroyed; }
         public override int GetHashCode() { return instanceId; }
 
