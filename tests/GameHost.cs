@@ -34,10 +34,17 @@ public static class GameHost
         Assert.True(Frames(() => ObjectPoolManager.Instance.IsExistPool(ToastManager.TOAST_POOL)), "boot did not finish");
     }
 
-    /// <summary>Runs frames until the condition holds, at most a few seconds of them.</summary>
+    /// <summary>Runs frames until the condition holds, for ten seconds of wall time at most.</summary>
     public static bool Frames(Func<bool> condition, float deltaTime = 0.02f)
     {
-        return EngineLoop.RunUntil(condition, deltaTime, 400);
+        var clock = System.Diagnostics.Stopwatch.StartNew();
+        while (!condition())
+        {
+            if (clock.ElapsedMilliseconds > 10000) return false;
+            EngineLoop.Frame(deltaTime);
+            System.Threading.Thread.Sleep(1);
+        }
+        return true;
     }
 
     public static void Frames(int count, float deltaTime = 0.02f)

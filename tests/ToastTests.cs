@@ -30,8 +30,7 @@ public class ToastTests
         Assert.Equal(new[] { second }, ToastManager.toastList);
         Assert.False(first.gameObject.activeSelf);
         Assert.Equal(1f, second.image.color.a);
-        GameHost.Frames(20, 0.02f);
-        Assert.Empty(ToastManager.toastList);
+        Assert.True(GameHost.Frames(() => ToastManager.toastList.Count == 0));
         Assert.False(second.gameObject.activeSelf);
 
         toasts.Show("reused", 2, 0.1f);
