@@ -87,7 +87,11 @@ public class ResourceManager : SingletonMono<ResourceManager>
         return manifest == null ? new string[0] : manifest.GetAllDependencies(bundleName);
     }
 
-    public UnityEngine.Object LoadAssetSync(string path, ResourceLocation location = ResourceLocation.Auto, bool cache = false)
+    /// <summary>
+    /// Loads at once; with unloadBundle the bundle is closed after the asset is taken from it, and a
+    /// later load opens it again.
+    /// </summary>
+    public UnityEngine.Object LoadAssetSync(string path, ResourceLocation location = ResourceLocation.Auto, bool unloadBundle = false)
     {
         UnityEngine.Object asset;
         if (assetCache.TryGetValue(path, out asset) && asset != null)
@@ -97,8 +101,11 @@ public class ResourceManager : SingletonMono<ResourceManager>
             LoadBundle(dep, true).Wait();
         var ab = LoadBundle(bundleName, true).Result;
         asset = ab == null ? null : ab.LoadAsset(ResourceUtil.PackagePathToAssetsPath(path));
-        if (cache && asset != null)
-            assetCache[path] = asset;
+        if (unloadBundle && ab != null)
+        {
+            ab.Unload(false);
+            bundles.Remove(bundleName);
+        }
         return asset;
     }
 
