@@ -76,10 +76,9 @@ public class EffectManager : SingletonMono<EffectManager>
         var particleTrans = SingletonMono<ObjectPoolManager>.Instance.Pop("GameObject", ROOT_NAME);
         particleTrans.GetOrAddComponent<RectTransform>();
         var rootTrans = particleTrans.transform;
-        // The root is reset under the parent (or at scene top level when null); the world position
-        // is applied to the child in PlayEffectImpl.
+        // The root is reset under the parent (or at scene top level when null) at the world position.
         rootTrans.SetParent(parent);
-        rootTrans.localPosition = Vector3.zero;
+        rootTrans.position = position;
         rootTrans.localRotation = Quaternion.identity;
         rootTrans.localScale = Vector3.one;
         Action<object, object> loadedCb = (asset, param) =>
