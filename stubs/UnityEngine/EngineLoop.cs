@@ -241,6 +241,8 @@ namespace UnityEngine
                 return;
             }
             co.done = true;
+            foreach (var waiter in coroutines.ToArray())
+                if (waiter.waitFor == co && !waiter.done && !waiter.stopped) Step(waiter);
         }
     }
 }
