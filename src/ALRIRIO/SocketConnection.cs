@@ -180,8 +180,8 @@ namespace ALRIRIO
 		{
 			try
 			{
-				// 从服务器接收数据
-				if (socket.Available <= 0 || receiveStreamBuffer == null)
+				// 从服务器接收数据 (readable also when the server has closed, which reads 0 bytes)
+				if (receiveStreamBuffer == null || !socket.Poll(0, System.Net.Sockets.SelectMode.SelectRead))
 				{
 					return;
 				}
