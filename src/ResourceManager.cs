@@ -324,11 +324,9 @@ public class ResourceWebRequester
     private Action<ResourceWebRequester, object> callback;
     private object param;
     private AssetBundle _assetbundle;
-    public string url { get; private set; }
 
     public ResourceWebRequester(string url, Action<ResourceWebRequester, object> callback, object param)
     {
-        this.url = url;
         this.callback = callback;
         this.param = param;
         request = UnityEngine.Networking.UnityWebRequest.Get(url.Contains("://") ? url : "file://" + url);
@@ -336,8 +334,6 @@ public class ResourceWebRequester
     }
 
     public bool isDone { get { return request == null || request.isDone; } }
-
-    public string error { get { return request == null ? null : request.error; } }
 
     public byte[] bytes
     {

@@ -56,6 +56,15 @@ public static class GameHost
     {
         return Global.luaEnv.DoString(chunk);
     }
+
+    /// <summary>The strings of the Lua array the chunk returns.</summary>
+    public static System.Collections.Generic.List<string> LuaStrings(string chunk)
+    {
+        var table = (XLua.LuaTable)Lua(chunk)[0];
+        var list = new System.Collections.Generic.List<string>();
+        for (int i = 1; i <= table.Length; i++) list.Add(table.Get<int, string>(i));
+        return list;
+    }
 }
 
 /// <summary>The panels the tests open, reached through the program's own UIManager.</summary>

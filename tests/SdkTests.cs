@@ -23,10 +23,7 @@ public class SdkTests
 
     static List<string> Events()
     {
-        var table = (XLua.LuaTable)GameHost.Lua("local e = sdkEvents sdkEvents = {} return e")[0];
-        var list = new List<string>();
-        for (int i = 1; i <= table.Length; i++) list.Add(table.Get<int, string>(i));
-        return list;
+        return GameHost.LuaStrings("local e = sdkEvents sdkEvents = {} return e");
     }
 
     [Fact]

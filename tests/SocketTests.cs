@@ -24,10 +24,7 @@ public class SocketTests
 
     static List<string> Messages()
     {
-        var table = (XLua.LuaTable)GameHost.Lua("return netMessages")[0];
-        var list = new List<string>();
-        for (int i = 1; i <= table.Length; i++) list.Add(table.Get<int, string>(i));
-        return list;
+        return GameHost.LuaStrings("return netMessages");
     }
 
     [Fact]

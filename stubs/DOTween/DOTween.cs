@@ -15,8 +15,6 @@ namespace DG.Tweening
         internal TweenCallback onComplete;
         internal Action<float> apply;
 
-        public bool IsPlaying() { return playing && !killed; }
-        public void Kill() { killed = true; }
     }
 
     public class Tweener : Tween

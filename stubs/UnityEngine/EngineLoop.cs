@@ -83,15 +83,6 @@ namespace UnityEngine
             foreach (var c in live.ToArray()) if (!c.destroyed) Call(c, "OnApplicationQuit");
         }
 
-        /// <summary>Destroys every object and clears the engine's state (for tests).</summary>
-        public static void Reset()
-        {
-            foreach (var go in roots.ToArray()) if (!go.destroyed) DestroyNow(go);
-            roots.Clear(); live.Clear(); coroutines.Clear(); pendingDestroy.Clear(); frameHooks.Clear();
-            Time.Reset();
-            Input.Reset();
-        }
-
         static IEnumerable<Behaviour> Behaviours() { return live.OfType<Behaviour>().Where(b => !b.destroyed).ToArray(); }
         internal static IEnumerable<Component> AllComponents() { return live.Where(c => !c.destroyed).ToArray(); }
 

@@ -17,8 +17,7 @@ namespace UnityEngine.EventSystems
 
     public class BaseEventData
     {
-        public EventSystem currentInputModule { get; private set; }
-        public BaseEventData(EventSystem eventSystem) { currentInputModule = eventSystem; }
+        public BaseEventData(EventSystem eventSystem) { }
     }
 
     public class PointerEventData : BaseEventData
@@ -28,17 +27,13 @@ namespace UnityEngine.EventSystems
         public Vector2 pressPosition { get; set; }
         public Vector2 delta { get; set; }
         public GameObject pointerEnter { get; set; }
-        public GameObject pointerPress { get; set; }
         public RaycastResult pointerCurrentRaycast { get; set; }
     }
 
     public struct RaycastResult
     {
         public GameObject gameObject { get; set; }
-        public float distance;
-        public int index;
         public int sortingOrder;
-        public Vector2 screenPosition;
     }
 
     public class EventSystem : Behaviour
@@ -53,7 +48,7 @@ namespace UnityEngine.EventSystems
             int draw = 0;
             foreach (var root in EngineLoop.roots.ToArray()) Walk(root, eventData.position, hits, ref draw);
             foreach (var h in hits.OrderByDescending(h => h.order).ThenByDescending(h => h.draw))
-                raycastResults.Add(new RaycastResult { gameObject = h.g.gameObject, index = raycastResults.Count, sortingOrder = h.order, screenPosition = eventData.position });
+                raycastResults.Add(new RaycastResult { gameObject = h.g.gameObject, sortingOrder = h.order });
         }
 
         static void Walk(GameObject go, Vector2 pos, List<(Graphic, int, int)> hits, ref int draw)

@@ -14,10 +14,7 @@ namespace UnityEngine.Networking
         public string text { get { return Encoding.UTF8.GetString(bytes); } }
     }
 
-    public class UnityWebRequestAsyncOperation : AsyncOperation
-    {
-        public UnityWebRequest webRequest { get; internal set; }
-    }
+    public class UnityWebRequestAsyncOperation : AsyncOperation { }
 
     public class UnityWebRequest : IDisposable
     {
@@ -26,7 +23,6 @@ namespace UnityEngine.Networking
         public string method { get; set; } = "GET";
         public DownloadHandler downloadHandler { get; set; } = new DownloadHandler();
         public long responseCode { get; private set; }
-        public string error { get; private set; }
         public bool isNetworkError { get; private set; }
         public bool isHttpError { get { return responseCode >= 400; } }
         public bool isDone { get { return task != null && task.IsCompleted; } }
@@ -44,7 +40,7 @@ namespace UnityEngine.Networking
         public UnityWebRequestAsyncOperation SendWebRequest()
         {
             task = Task.Run(Run);
-            return new UnityWebRequestAsyncOperation { webRequest = this, doneCheck = () => isDone };
+            return new UnityWebRequestAsyncOperation { doneCheck = () => isDone };
         }
 
         async Task Run()
@@ -54,7 +50,7 @@ namespace UnityEngine.Networking
                 if (url.StartsWith("file://"))
                 {
                     string path = url.Substring(7);
-                    if (!File.Exists(path)) { Fail("Cannot connect to destination host"); return; }
+                    if (!File.Exists(path)) { isNetworkError = true; return; }
                     downloadHandler.bytes = File.ReadAllBytes(path);
                     responseCode = 200;
                     return;
@@ -69,16 +65,13 @@ namespace UnityEngine.Networking
                 {
                     responseCode = (long)response.StatusCode;
                     downloadHandler.bytes = await response.Content.ReadAsByteArrayAsync();
-                    if (isHttpError) error = "HTTP/1.1 " + responseCode;
                 }
             }
             catch (Exception e) when (e is HttpRequestException || e is TaskCanceledException || e is UriFormatException || e is IOException)
             {
-                Fail(e.Message);
+                isNetworkError = true;
             }
         }
-
-        void Fail(string message) { isNetworkError = true; error = message; }
 
         public void Dispose() { body = null; }
     }

@@ -121,14 +121,12 @@ namespace UnityEngine
         internal GameObject owner;
         public GameObject gameObject { get { return owner; } }
         public Transform transform { get { return owner?.transform; } }
-        public string tag { get { return "Untagged"; } }
 
         public T GetComponent<T>() { return owner.GetComponent<T>(); }
         public Component GetComponent(Type type) { return owner.GetComponent(type); }
         public T GetComponentInChildren<T>(bool includeInactive = false) { return owner.GetComponentInChildren<T>(includeInactive); }
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return owner.GetComponentsInChildren<T>(includeInactive); }
         public T GetComponentInParent<T>() { return owner.GetComponentInParent<T>(); }
-        public void SendMessage(string methodName, object value = null) { owner.SendMessage(methodName, value); }
     }
 
     public class Behaviour : Component
@@ -156,20 +154,10 @@ namespace UnityEngine
             }
             return EngineLoop.StartCoroutine(this, routine);
         }
-        public void StopCoroutine(Coroutine routine) { if (routine != null) routine.stopped = true; }
         public void StopAllCoroutines() { EngineLoop.StopCoroutines(this); }
     }
 
-    public class ScriptableObject : Object
-    {
-        public static T CreateInstance<T>() where T : ScriptableObject { return (T)CreateInstance(typeof(T)); }
-        public static ScriptableObject CreateInstance(Type type)
-        {
-            var so = (ScriptableObject)Activator.CreateInstance(type, true);
-            so.name = type.Name;
-            return so;
-        }
-    }
+    public class ScriptableObject : Object { }
 
     public class GameObject : Object
     {
@@ -178,7 +166,6 @@ namespace UnityEngine
         internal bool keepOnLoad;
         public int layer;
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name, params Type[] components)
         {
             this.name = name;
@@ -353,7 +340,6 @@ namespace UnityEngine
             list.Remove(this);
             list.Insert(Mathf.Clamp(index, 0, list.Count), this);
         }
-        public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
 
         public Transform Find(string path)
         {

@@ -67,7 +67,6 @@ namespace UnityEngine
 
     public class AnimationClip : Object
     {
-        public float length = 1f;
         public static AnimationClip FromText(string text) { return new AnimationClip { name = text }; }
     }
 
@@ -103,7 +102,6 @@ namespace UnityEngine
     {
         public AnimationClip clip;
         string playing;
-        public bool isPlaying { get { return playing != null; } }
         public bool Play(string animation) { playing = animation; return true; }
         public bool IsPlaying(string name) { return playing == name; }
     }
@@ -113,10 +111,9 @@ namespace UnityEngine
         bool playing;
         public bool isPlaying { get { return playing; } }
         public void Play() { playing = true; }
-        public void Stop() { playing = false; }
     }
 
-    public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5, ASTC_RGBA_4x4 = 54 }
+    public enum TextureFormat { RGB24 = 3, RGBA32 = 4, ASTC_RGBA_4x4 = 54 }
 
     public class Texture : Object
     {
@@ -233,8 +230,6 @@ namespace UnityEngine
     public class Sprite : Object
     {
         public Texture2D texture;
-        public Rect rect { get { return new Rect(0, 0, texture == null ? 0 : texture.width, texture == null ? 0 : texture.height); } }
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return new Sprite { texture = texture, name = texture.name }; }
     }
 
     public class Collider : Component
@@ -248,18 +243,12 @@ namespace UnityEngine
         public Vector3 size = Vector3.one;
     }
 
-    public class Collision
-    {
-        public Collider collider;
-        public GameObject gameObject { get { return collider?.gameObject; } }
-    }
+    public class Collision { }
 
     public struct RaycastHit
     {
         public Collider collider { get; internal set; }
-        public Vector3 point { get; internal set; }
         public float distance { get; internal set; }
-        public Transform transform { get { return collider?.transform; } }
     }
 
     public static class Physics
@@ -280,7 +269,7 @@ namespace UnityEngine
                 if (Slab(ray, c - half, c + half, out float t) && t <= best)
                 {
                     best = t; hit = true;
-                    hitInfo = new RaycastHit { collider = box, distance = t, point = ray.GetPoint(t) };
+                    hitInfo = new RaycastHit { collider = box, distance = t };
                 }
             }
             return hit;

@@ -25,7 +25,6 @@ namespace UnityEngine
             deltaTime = dt * timeScale;
             time += deltaTime;
         }
-        internal static void Reset() { deltaTime = time = unscaledTime = unscaledDeltaTime = 0; timeScale = 1; }
     }
 
     public static class SleepTimeout
@@ -58,7 +57,6 @@ namespace UnityEngine
         public static void PressMouseButton(int button) { pressQueued[button] = true; }
         public static void ReleaseMouseButton(int button) { releaseQueued[button] = true; }
 
-        public static bool GetMouseButton(int button) { return held[button]; }
         public static bool GetMouseButtonDown(int button) { return down[button]; }
         public static bool GetMouseButtonUp(int button) { return up[button]; }
 
@@ -73,12 +71,11 @@ namespace UnityEngine
             }
         }
         internal static void EndFrame() { for (int i = 0; i < 3; i++) down[i] = up[i] = false; }
-        internal static void Reset() { EndFrame(); for (int i = 0; i < 3; i++) held[i] = pressQueued[i] = releaseQueued[i] = false; mousePosition = Vector3.zero; }
     }
 
-    public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
+    public enum RuntimePlatform { OSXPlayer = 1, WindowsPlayer = 2, IPhonePlayer = 8, Android = 11 }
 
-    public enum LogType { Error = 0, Assert = 1, Warning = 2, Log = 3, Exception = 4 }
+    public enum LogType { Error = 0, Warning = 2, Log = 3, Exception = 4 }
 
     public static class Application
     {
@@ -92,9 +89,7 @@ namespace UnityEngine
         public static string streamingAssetsPath { get; set; } = System.IO.Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
         public static bool runInBackground { get; set; }
         public static int targetFrameRate { get; set; } = -1;
-        public static bool isQuitting { get; private set; }
-
-        public static void Quit() { isQuitting = true; EngineLoop.Quit(); }
+        public static void Quit() { EngineLoop.Quit(); }
 
         internal static void Raise(string condition, string stackTrace, LogType type)
         {

@@ -10,16 +10,12 @@ namespace UnityEngine
         public Vector2 sizeDelta = new Vector2(100, 100);
         public Vector2 anchorMin = new Vector2(0.5f, 0.5f);
         public Vector2 anchorMax = new Vector2(0.5f, 0.5f);
-        public Vector2 pivot = new Vector2(0.5f, 0.5f);
 
         public Vector2 anchoredPosition
         {
             get { return new Vector2(localPosition.x, localPosition.y); }
             set { localPosition = new Vector3(value.x, value.y, localPosition.z); }
         }
-
-        /// <summary>Local rect, centred on the transform.</summary>
-        public Rect rect { get { return new Rect(-sizeDelta.x / 2, -sizeDelta.y / 2, sizeDelta.x, sizeDelta.y); } }
 
         /// <summary>Bottom-left, top-left, top-right, bottom-right, in world space.</summary>
         public void GetWorldCorners(Vector3[] fourCornersArray)
@@ -45,7 +41,7 @@ namespace UnityEngine
         internal override void CopyFrom(Transform other)
         {
             base.CopyFrom(other);
-            if (other is RectTransform rt) { sizeDelta = rt.sizeDelta; anchorMin = rt.anchorMin; anchorMax = rt.anchorMax; pivot = rt.pivot; }
+            if (other is RectTransform rt) { sizeDelta = rt.sizeDelta; anchorMin = rt.anchorMin; anchorMax = rt.anchorMax; }
         }
     }
 
@@ -76,7 +72,6 @@ namespace UnityEngine.Events
     {
         readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
         public void AddListener(UnityAction<T0> call) { listeners.Add(call); }
-        public void RemoveListener(UnityAction<T0> call) { listeners.Remove(call); }
         public void Invoke(T0 arg0) { foreach (var l in listeners.ToArray()) l(arg0); }
     }
 }
@@ -139,7 +134,6 @@ namespace UnityEngine.UI
     public class InputField : Behaviour
     {
         public delegate char OnValidateInput(string text, int charIndex, char addedChar);
-        public OnValidateInput onValidateInput;
     }
 
     public class RectMask2D : Behaviour { }

@@ -21,7 +21,6 @@ namespace XLua.LuaDLL
 
         [DllImport(LUADLL, CallingConvention = CallingConvention.Cdecl)] public static extern IntPtr luaL_newstate();
         [DllImport(LUADLL, CallingConvention = CallingConvention.Cdecl)] public static extern void luaL_openlibs(IntPtr L);
-        [DllImport(LUADLL, CallingConvention = CallingConvention.Cdecl)] public static extern void lua_close(IntPtr L);
         [DllImport(LUADLL, CallingConvention = CallingConvention.Cdecl)] public static extern int lua_gettop(IntPtr L);
         [DllImport(LUADLL, CallingConvention = CallingConvention.Cdecl)] public static extern void lua_settop(IntPtr L, int index);
         [DllImport(LUADLL, CallingConvention = CallingConvention.Cdecl)] public static extern void lua_pushvalue(IntPtr L, int index);
@@ -57,13 +56,11 @@ namespace XLua.LuaDLL
         [DllImport(LUADLL, CallingConvention = CallingConvention.Cdecl)] static extern int lua_pcallk(IntPtr L, int nargs, int nresults, int errfunc, IntPtr ctx, IntPtr k);
         [DllImport(LUADLL, CallingConvention = CallingConvention.Cdecl)] static extern int luaL_loadbufferx(IntPtr L, byte[] buff, UIntPtr sz, string name, string mode);
         [DllImport(LUADLL, CallingConvention = CallingConvention.Cdecl)] public static extern int luaL_ref(IntPtr L, int t);
-        [DllImport(LUADLL, CallingConvention = CallingConvention.Cdecl)] public static extern void luaL_unref(IntPtr L, int t, int reference);
         [DllImport(LUADLL, CallingConvention = CallingConvention.Cdecl)] public static extern int lua_next(IntPtr L, int index);
         [DllImport(LUADLL, CallingConvention = CallingConvention.Cdecl)] public static extern int lua_rawequal(IntPtr L, int a, int b);
 
         public static LuaTypes lua_type(IntPtr L, int index) { return (LuaTypes)lua_type_native(L, index); }
         public static bool lua_isnil(IntPtr L, int index) { return lua_type(L, index) == LuaTypes.LUA_TNIL; }
-        public static bool lua_isfunction(IntPtr L, int index) { return lua_type(L, index) == LuaTypes.LUA_TFUNCTION; }
         public static bool lua_toboolean(IntPtr L, int index) { return lua_toboolean_native(L, index) != 0; }
         public static double lua_tonumber(IntPtr L, int index) { return lua_tonumberx(L, index, IntPtr.Zero); }
         public static long lua_toint64(IntPtr L, int index) { return lua_isinteger(L, index) != 0 ? lua_tointegerx(L, index, IntPtr.Zero) : (long)lua_tonumber(L, index); }
@@ -77,7 +74,6 @@ namespace XLua.LuaDLL
         public static void lua_pop(IntPtr L, int n) { lua_settop(L, -n - 1); }
         public static void lua_insert(IntPtr L, int index) { lua_rotate(L, index, 1); }
         public static void lua_remove(IntPtr L, int index) { lua_rotate(L, index, -1); lua_pop(L, 1); }
-        public static void lua_newtable(IntPtr L) { lua_createtable(L, 0, 0); }
 
         public static byte[] lua_tobytes(IntPtr L, int index)
         {

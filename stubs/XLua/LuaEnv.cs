@@ -14,8 +14,8 @@ namespace XLua
         LUA_TSTRING = 4, LUA_TTABLE = 5, LUA_TFUNCTION = 6, LUA_TUSERDATA = 7, LUA_TTHREAD = 8
     }
 
-    public enum GenFlag { No = 0, GCOptimize = 1 }
-    public enum HotfixFlag { Stateless = 0, Stateful = 1, ValueTypeBoxing = 2, IgnoreProperty = 4 }
+    public enum GenFlag { No = 0 }
+    public enum HotfixFlag { Stateless = 0 }
 
     [AttributeUsage(AttributeTargets.All)]
     public class LuaCallCSharpAttribute : Attribute
@@ -43,7 +43,7 @@ namespace XLua
         public LuaException(string message) : base(message) { }
     }
 
-    public class LuaEnv : IDisposable
+    public class LuaEnv
     {
         public delegate byte[] CustomLoader(ref string filepath);
 
@@ -207,10 +207,6 @@ typeof = function(cls) return getmetatable(cls).__type end
             throw new LuaException(message);
         }
 
-        public void Dispose()
-        {
-            ObjectTranslatorPool.Instance.Remove(L);
-        }
     }
 
     /// <summary>A value held in the Lua registry by reference.</summary>

@@ -20,7 +20,6 @@ namespace XLua
         readonly Dictionary<IntPtr, ObjectTranslator> translators = new Dictionary<IntPtr, ObjectTranslator>();
 
         public void Add(IntPtr L, ObjectTranslator translator) { lock (translators) translators[L] = translator; }
-        public void Remove(IntPtr L) { lock (translators) translators.Remove(L); }
 
         /// <summary>The translator of L's Lua state; a coroutine's thread maps to its main thread.</summary>
         public ObjectTranslator Find(IntPtr L)
@@ -503,12 +502,10 @@ namespace XLua
 
     public static class Utils
     {
-        public const int OBJ_META_IDX = -4;
         public const int METHOD_IDX = -3;
         public const int GETTER_IDX = -2;
         public const int SETTER_IDX = -1;
         public const int CLS_IDX = -4;
-        public const int CLS_META_IDX = -3;
         public const int CLS_GETTER_IDX = -2;
         public const int CLS_SETTER_IDX = -1;
 
