@@ -54,7 +54,10 @@ public class EffectTests
         Assert.False(root.gameObject.activeSelf);
         Assert.False(done);
 
-        effects.PlayAllAnimation(root);
+        var spark = Object.Instantiate((GameObject)ResourceManager.Instance.LoadAssetSync("Effects/UI/Spark.prefab"));
+        effects.PlayAllAnimation(spark.transform);
+        Assert.True(spark.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("spark_idle"));
+        Object.Destroy(spark);
         Object.Destroy(panel.gameObject);
     }
 

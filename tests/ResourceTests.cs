@@ -37,7 +37,7 @@ public class ResourceTests
         var reused = AssetAsyncLoader.Get();
         Assert.True(reused.Sequence <= ((AssetAsyncLoader)loader).Sequence);
         reused.Init("UI/Emote/Emote.prefab", bundleLoader, null, null);
-        Assert.True(reused.progress < 1 || bundleLoader.progress == 1);
+        Assert.Equal(bundleLoader.progress, reused.progress);
         Assert.True(GameHost.Frames(() => { reused.Update(); return reused.isDone; }));
         Assert.Equal(1f, reused.progress);
         Assert.Equal("Emote", reused.asset.name);
