@@ -24,8 +24,8 @@ namespace UnityEngine
 
     public class Object
     {
-        static int nextId = 1;
-        int instanceId = nextId++;
+        static int nextId;
+        int instanceId = System.Threading.Interlocked.Increment(ref nextId);
         string objectName = string.Empty;
         internal bool destroyed;
         internal float destroyAt = -1;
@@ -86,7 +86,7 @@ namespace UnityEngine
                 return goCopy.components[index];
             }
             var copy = (Object)original.MemberwiseClone();
-            copy.instanceId = nextId++;
+            copy.instanceId = System.Threading.Interlocked.Increment(ref nextId);
             copy.objectName = original.objectName + "(Clone)";
             copy.OnCloned();
             return copy;
