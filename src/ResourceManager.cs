@@ -302,6 +302,9 @@ public class EditorAssetBundleAsyncLoader : BaseAssetBundleAsyncLoader
         return 1;
     }
 
+    /// <summary>
+    /// The bundle was opened in the constructor, so there is nothing left to advance.
+    /// </summary>
     public override void Update()
     {
     }

@@ -78,6 +78,7 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>Releases the Java reference on a device; the stand-in holds none.</summary>
         public void Dispose() { }
     }
 

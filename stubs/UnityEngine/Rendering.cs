@@ -169,6 +169,7 @@ namespace UnityEngine
             return v;
         }
 
+        /// <summary>Unity uploads the pixels to the GPU here; the stand-in has no GPU, and reads its pixels where they are.</summary>
         public void Apply() { }
 
         /// <summary>Reads the screen into the texture; the stand-in renders nothing, so the screen is blank.</summary>
