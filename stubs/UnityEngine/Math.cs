@@ -111,10 +111,7 @@ namespace UnityEngine
         public Vector3 direction { get { return dir; } }
     }
 
-    public struct Hash128
-    {
-        public ulong u0, u1;
-    }
+    public struct Hash128 { }
 
     public static class Mathf
     {
