@@ -218,7 +218,6 @@ public abstract class BaseAssetAsyncLoader
 [LuaCallCSharp]
 public abstract class BaseAssetBundleAsyncLoader
 {
-    public string assetbundleName { get; protected set; }
     public AssetBundle assetbundle { get; protected set; }
     public bool isDone { get { return IsDone(); } }
     public float progress { get { return Progress(); } }
@@ -246,7 +245,6 @@ public class AssetBundleAsyncLoader : BaseAssetBundleAsyncLoader
 
     public void Init(string bundleName)
     {
-        assetbundleName = bundleName;
         var manager = ResourceManager.Instance;
         main = manager.LoadBundle(bundleName);
         tasks.Clear();
@@ -288,7 +286,6 @@ public class EditorAssetBundleAsyncLoader : BaseAssetBundleAsyncLoader
 {
     public EditorAssetBundleAsyncLoader(string loadUrl)
     {
-        assetbundleName = loadUrl;
         assetbundle = AssetBundle.LoadFromFile(loadUrl, 0, ResourceManager.BUNDLE_OFFSET);
     }
 
