@@ -99,6 +99,13 @@ public class LuaTests
         Assert.Equal(5, table.Get<Func<int, int, int>>("add")(2, 3));
         Assert.Equal("hi you", table.Get<Func<string, string>>("greet")("you"));
 
+        var churned = GameHost.Lua(@"
+            local go = CS.UnityEngine.GameObject('kept')
+            for i = 1, 3000 do local v = CS.UnityEngine.Vector3(i, 0, 0) CS.UnityEngine.GameObject.Find('kept') end
+            collectgarbage() collectgarbage()
+            return CS.UnityEngine.GameObject.Find('kept') == go, CS.UnityEngine.GameObject.Find('kept').name");
+        Assert.Equal(new object[] { true, "kept" }, churned);
+
         var e = Assert.Throws<LuaException>(() => GameHost.Lua("error('broken script')"));
         Assert.Contains("broken script", e.Message);
         var inner = Assert.Throws<LuaException>(() => GameHost.Lua("CS.Command.Substring('abc', 2, 5)"));

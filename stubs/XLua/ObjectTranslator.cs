@@ -89,20 +89,18 @@ namespace XLua
         void PushObject(IntPtr L, object o)
         {
             bool cacheable = !o.GetType().IsValueType;
-            if (!cacheable || !reverse.TryGetValue(o, out int index))
-            {
-                index = freeSlots.Count > 0 ? freeSlots.Pop() : objects.Count;
-                if (index == objects.Count) objects.Add(o); else objects[index] = o;
-                if (cacheable) reverse[o] = index;
-            }
-            else
+            if (cacheable && reverse.TryGetValue(o, out int cached))
             {
                 Lua.lua_getfield(L, Lua.LUA_REGISTRYINDEX, "xlua_cache");
-                Lua.lua_rawgeti(L, -1, index);
+                Lua.lua_rawgeti(L, -1, cached);
                 Lua.lua_remove(L, -2);
                 if (Lua.lua_type(L, -1) == LuaTypes.LUA_TUSERDATA) return;
                 Lua.lua_pop(L, 1);
             }
+            // a collected userdata keeps its slot until its finalizer runs, so a new one takes a new slot
+            int index = freeSlots.Count > 0 ? freeSlots.Pop() : objects.Count;
+            if (index == objects.Count) objects.Add(o); else objects[index] = o;
+            if (cacheable) reverse[o] = index;
             Marshal.WriteInt32(Lua.lua_newuserdatauv(L, (UIntPtr)4, 0), index);
             PushTypeMeta(L, o.GetType());
             Lua.lua_setmetatable(L, -2);
@@ -116,11 +114,6 @@ namespace XLua
         int Collect(IntPtr L)
         {
             int index = Marshal.ReadInt32(Lua.lua_touserdata(L, 1));
-            Lua.lua_getfield(L, Lua.LUA_REGISTRYINDEX, "xlua_cache");
-            Lua.lua_rawgeti(L, -1, index);
-            bool replaced = Lua.lua_type(L, -1) == LuaTypes.LUA_TUSERDATA && Lua.lua_rawequal(L, -1, 1) == 0;
-            Lua.lua_settop(L, 1);
-            if (replaced) return 0;
             object o = objects[index];
             if (o != null && reverse.TryGetValue(o, out int i) && i == index) reverse.Remove(o);
             objects[index] = null;
