@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-public class PanelTests
+public class PanelTests : System.IDisposable
 {
     readonly UIManager ui;
     readonly List<string> errors = new List<string>();
@@ -11,8 +11,15 @@ public class PanelTests
     {
         GameHost.Boot();
         ui = Singleton<UIManager>.Instance;
-        Application.logMessageReceived += (c, s, t) => { if (t == LogType.Error) errors.Add(c); };
+        Application.logMessageReceived += OnLog;
     }
+
+    void OnLog(string condition, string stackTrace, LogType type)
+    {
+        if (type == LogType.Error) lock (errors) errors.Add(condition);
+    }
+
+    public void Dispose() { Application.logMessageReceived -= OnLog; }
 
     [Fact]
     public void ShowPanelLoadsBindsAndOrdersIt()
@@ -94,8 +101,7 @@ public class PanelTests
         Assert.Equal(true, GameHost.Lua("return require('OrderPanel').destroyed")[0]);
 
         ui.ShowPanel("MailPanel_Note");
-        GameHost.Frames(() => errors.Count > 0);
-        Assert.Contains("打开MailPanel_Note之前, 需先打开父面板MailPanel", errors);
+        Assert.True(GameHost.Frames(() => { lock (errors) return errors.Contains("打开MailPanel_Note之前, 需先打开父面板MailPanel"); }));
         Assert.Null(ui.root.Find("MailPanel_Note"));
     }
 }

@@ -21,7 +21,7 @@ public static class BuglyAgent
         ExceptionHandlerEnabled = true;
         Application.logMessageReceived += (condition, stackTrace, type) =>
         {
-            if (type == LogType.Exception || type == LogType.Error) Reports.Add(condition);
+            if (type == LogType.Exception || type == LogType.Error) lock (Reports) Reports.Add(condition);
         };
     }
 }
