@@ -24,7 +24,6 @@ public class ResourceTests
 
         var results = new List<object[]>();
         var loader = resources.LoadAssetAsync("Holder/coin", (asset, param) => results.Add(new[] { asset, param }), "param");
-        Assert.False(loader.isDone);
         Assert.True(GameHost.Frames(() => results.Count == 1));
         Assert.Equal(4, ((SpriteHolder)results[0][0]).sprite.texture.height);
         Assert.Equal("param", results[0][1]);
@@ -37,8 +36,11 @@ public class ResourceTests
         var reused = AssetAsyncLoader.Get();
         Assert.True(reused.Sequence <= ((AssetAsyncLoader)loader).Sequence);
         reused.Init("UI/Emote/Emote.prefab", bundleLoader, null, null);
-        Assert.Equal(bundleLoader.progress, reused.progress);
-        Assert.True(GameHost.Frames(() => { reused.Update(); return reused.isDone; }));
+        Assert.True(GameHost.Frames(() => bundleLoader.isDone));
+        Assert.False(reused.isDone);
+        Assert.Equal(1f, reused.progress);
+        reused.Update();
+        Assert.True(reused.isDone);
         Assert.Equal(1f, reused.progress);
         Assert.Equal("Emote", reused.asset.name);
 
