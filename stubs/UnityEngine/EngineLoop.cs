@@ -1,4 +1,4 @@
-// Stand-in for Unity's player loop: the host drives frames (Frame), quits (Quit) and tests reset it (Reset).
+// Stand-in for Unity's player loop: the host drives frames (Frame, RunUntil) and quits (Quit).
 using System;
 using System.Collections;
 using System.Collections.Generic;
