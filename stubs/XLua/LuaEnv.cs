@@ -235,12 +235,8 @@ typeof = function(cls) return getmetatable(cls).__type end
             lock (luaEnv.luaEnvLock)
             {
                 IntPtr L = luaEnv.L;
-                int top = Lua.lua_gettop(L);
-                int errFunc = Lua.load_error_func(L, luaEnv.errorFuncRef);
-                Lua.lua_getfield(L, Lua.LUA_REGISTRYINDEX, "xlua_get");
-                Push(L);
-                luaEnv.translator.PushByType(L, key);
-                if (Lua.lua_pcall(L, 2, 1, errFunc) != 0) luaEnv.ThrowExceptionFromError(top);
+                int top = Prepare(L, "xlua_get", key);
+                if (Lua.lua_pcall(L, 2, 1, top + 1) != 0) luaEnv.ThrowExceptionFromError(top);
                 try
                 {
                     luaEnv.translator.Get(L, -1, out TValue value);
@@ -250,18 +246,25 @@ typeof = function(cls) return getmetatable(cls).__type end
             }
         }
 
+        /// <summary>Pushes the error handler, the protected accessor, this table and the key; returns the height before.</summary>
+        int Prepare<TKey>(IntPtr L, string accessor, TKey key)
+        {
+            int top = Lua.lua_gettop(L);
+            Lua.load_error_func(L, luaEnv.errorFuncRef);
+            Lua.lua_getfield(L, Lua.LUA_REGISTRYINDEX, accessor);
+            Push(L);
+            luaEnv.translator.PushByType(L, key);
+            return top;
+        }
+
         public void Set<TKey, TValue>(TKey key, TValue value)
         {
             lock (luaEnv.luaEnvLock)
             {
                 IntPtr L = luaEnv.L;
-                int top = Lua.lua_gettop(L);
-                int errFunc = Lua.load_error_func(L, luaEnv.errorFuncRef);
-                Lua.lua_getfield(L, Lua.LUA_REGISTRYINDEX, "xlua_set");
-                Push(L);
-                luaEnv.translator.PushByType(L, key);
+                int top = Prepare(L, "xlua_set", key);
                 luaEnv.translator.PushByType(L, value);
-                if (Lua.lua_pcall(L, 3, 0, errFunc) != 0) luaEnv.ThrowExceptionFromError(top);
+                if (Lua.lua_pcall(L, 3, 0, top + 1) != 0) luaEnv.ThrowExceptionFromError(top);
                 Lua.lua_settop(L, top);
             }
         }
