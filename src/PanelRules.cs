@@ -32,8 +32,8 @@ public class PanelRules
 	static bool isInit = false;
 
 	/// <summary>
-	/// The four Lua functions are cached once; calling a rule after Dispose without a new Init
-	/// would invoke a null delegate, because isInit stays true.
+	/// The four Lua functions are cached once; after Dispose the rules read as not initialised
+	/// until the next Init.
 	/// </summary>
 	public static void Init()
 	{
@@ -110,11 +110,9 @@ public class PanelRules
 		lua_MutexPanel(panelName, type);
 	}
 
-	/// <summary>
-	/// isInit is left true here.
-	/// </summary>
 	public static void Dispose()
 	{
+		isInit = false;
 		lua_IsOpen = null;
 		lua_GetOrder = null;
 		lua_panelRule  = null;
