@@ -412,13 +412,15 @@ public class UIPanel : UIBase
     public virtual void DestroyAllSubpanel()
     {
         // Removing each module from package.loaded makes the next require run the script again and
-        // give a fresh table.
+        // give a fresh table; the component goes too (its OnDestory reaches the script), so the next
+        // ShowSubpanel binds a new one to that fresh table.
         var package = Global.luaEnv.Global.GetInPath<LuaTable>("package.loaded");
         for (int i = subpanels.Count - 1; i >= 0; i--)
         {
             subpanels[i].Hide();
             Singleton<UIManager>.Instance.ReleasePanel(subpanels[i].name);
             package.Set<string, object>(subpanels[i].name, null);
+            UnityEngine.Object.DestroyImmediate(subpanels[i]);
             subpanels.RemoveAt(i);
         }
     }

@@ -73,9 +73,15 @@ public class PanelTests : System.IDisposable
         bag.HideAllSubpanel();
         Assert.False(bag.IsShow("BagPanel_Item"));
 
+        var oldModule = (XLua.LuaTable)GameHost.Lua("return require('BagPanel_Item')")[0];
         bag.DestroyAllSubpanel();
         Assert.Null(bag.GetSubPanel("BagPanel_Item"));
         Assert.Equal(false, GameHost.Lua("return package.loaded['BagPanel_Item'] ~= nil")[0]);
+        Assert.True(oldModule.Get<bool>("destroyed"));
+
+        bag.ShowSubpanel("BagPanel_Item", "fresh");
+        Assert.Equal(true, GameHost.Lua("return CS.UIManager.Instance:GetPanel('BagPanel'):GetSubPanel('BagPanel_Item').luaThis == require('BagPanel_Item').Instance")[0]);
+        Assert.Equal("fresh", Panels.Field("BagPanel_Item", "data"));
     }
 
     [Fact]
@@ -103,5 +109,11 @@ public class PanelTests : System.IDisposable
         ui.ShowPanel("MailPanel_Note");
         Assert.True(GameHost.Frames(() => { lock (errors) return errors.Contains("打开MailPanel_Note之前, 需先打开父面板MailPanel"); }));
         Assert.Null(ui.root.Find("MailPanel_Note"));
+
+        PanelRules.Dispose();
+        Assert.NotNull(Panels.Open("MailPanel"));
+        Assert.True(ui.DestroyPanel("MailPanel"));
+        PanelRules.Init();
+        Assert.Null(ui.ShowPanel("MailPanel"));
     }
 }
