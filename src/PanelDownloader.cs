@@ -200,8 +200,7 @@ public class PanelDownloader
 
 	public static void CancelDownloadPanel()
 	{
-		// Queued entries stay; they are only started by CheckQueueDownload, which nothing calls
-		// once the active chain has stopped.
-		_lastDownPanel = null;
+		// The running chain stops after the file in flight, and the next queued panel starts.
+		CheckQueueDownload();
 	}
 }

@@ -5,19 +5,26 @@ using Xunit;
 
 public class PanelDownloadTests
 {
+    /// <summary>A CDN on this machine serving the named panel of tests/data/remote; GhostPanel is missing there.</summary>
+    static LocalServer Cdn(string panel)
+    {
+        GameHost.Boot();
+        var cdn = new LocalServer();
+        BuildPipeline.assetRoots.Add(Path.Combine(GameHost.Root, "tests", "data", "remote"));
+        BuildPipeline.BuildAssetBundles(Path.Combine(cdn.Folder, "subpackage", "Bundles", "Android"), new[]
+        {
+            new AssetBundleBuild { assetBundleName = "ui/" + panel.ToLower() + "/" + panel.ToLower() + "_prefab.assetbundle",
+                assetNames = new[] { "Assets/Arts/BundleResources/UI/" + panel + "/" + panel + ".prefab" } },
+        }, BuildAssetBundleOptions.None, BuildTarget.Android);
+        GameConfig.cdn = cdn.Url;
+        return cdn;
+    }
+
     [Fact]
     public void MissingPanelsDownloadOneAtATimeAndOpen()
     {
-        GameHost.Boot();
-        using (var cdn = new LocalServer())
+        using (var cdn = Cdn("RemotePanel"))
         {
-            BuildPipeline.assetRoots.Add(Path.Combine(GameHost.Root, "tests", "data", "remote"));
-            BuildPipeline.BuildAssetBundles(Path.Combine(cdn.Folder, "subpackage", "Bundles", "Android"), new[]
-            {
-                new AssetBundleBuild { assetBundleName = "ui/remotepanel/remotepanel_prefab.assetbundle",
-                    assetNames = new[] { "Assets/Arts/BundleResources/UI/RemotePanel/RemotePanel.prefab" } },
-            }, BuildAssetBundleOptions.None, BuildTarget.Android);
-            GameConfig.cdn = cdn.Url;
             Assert.False(ResourceUtil.Exists("UI/RemotePanel/RemotePanel.prefab"));
 
             Assert.True(PanelDownloader.StartDownloadAndOpenPanel("GhostPanel", null));
@@ -32,6 +39,19 @@ public class PanelDownloadTests
             Assert.StartsWith("/subpackage/Bundles/Android/ui/ghostpanel/ghostpanel_prefab.assetbundle", cdn.Requests[0].path);
 
             Assert.False(PanelDownloader.StartDownloadAndOpenPanel("RemotePanel", null));
+        }
+    }
+
+    [Fact]
+    public void CancellingTheRunningPanelStartsTheQueuedOne()
+    {
+        using (Cdn("TotemPanel"))
+        {
+            Assert.True(PanelDownloader.StartDownloadAndOpenPanel("GhostPanel", null));
+            Assert.True(PanelDownloader.StartDownloadAndOpenPanel("TotemPanel", "totem data"));
+            PanelDownloader.CancelDownloadPanel();
+            Assert.True(GameHost.Frames(() => Singleton<UIManager>.Instance.GetPanel("TotemPanel") != null));
+            Assert.Equal("totem data", Panels.Field("TotemPanel", "data"));
         }
     }
 }
