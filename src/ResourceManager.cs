@@ -58,7 +58,8 @@ public class ResourceManager : SingletonMono<ResourceManager>
         if (manifest == null || Path.HasExtension(path))
             return name;
         string prefix = name.Substring(0, name.Length - ".assetbundle".Length) + "_";
-        return manifest.GetAllAssetBundles().FirstOrDefault(b => b.StartsWith(prefix)) ?? name;
+        // The rest after the prefix is the extension alone: "twin_big_prefab" is another asset than "twin".
+        return manifest.GetAllAssetBundles().FirstOrDefault(b => b.StartsWith(prefix) && b.IndexOf('_', prefix.Length) < 0) ?? name;
     }
 
     /// <summary>
@@ -115,6 +116,8 @@ public class ResourceManager : SingletonMono<ResourceManager>
     public BaseAssetAsyncLoader LoadAssetAsync(string path, Action<object, object> callback, object param)
     {
         AssetAsyncLoader loader = AssetAsyncLoader.Get();
+        // Update hands every loader back to the pool once it is done, a cached load's at the next frame.
+        assetLoaders.Add(loader);
         UnityEngine.Object asset;
         if (assetCache.TryGetValue(path, out asset) && asset != null)
         {
@@ -124,7 +127,6 @@ public class ResourceManager : SingletonMono<ResourceManager>
             return loader;
         }
         loader.Init(path, LoadAssetBundleAsync(GetBundleName(path)), callback, param);
-        assetLoaders.Add(loader);
         return loader;
     }
 

@@ -21,12 +21,17 @@ public class ResourceTests
         Assert.Equal(new[] { "ui/icons/coin_png.assetbundle" }, resources.manifest.GetAllDependencies("ui/shop/shopitem_prefab.assetbundle"));
         var item = (GameObject)resources.LoadAssetSync("UI/Shop/ShopItem.prefab");
         Assert.Equal(8, item.GetComponent<Image>().sprite.texture.width);
+        Assert.Same(item, resources.LoadAssetSync("UI/Shop/ShopItem"));
 
         var results = new List<object[]>();
         var loader = resources.LoadAssetAsync("Holder/coin", (asset, param) => results.Add(new[] { asset, param }), "param");
         Assert.True(GameHost.Frames(() => results.Count == 1));
         Assert.Equal(4, ((SpriteHolder)results[0][0]).sprite.texture.height);
         Assert.Equal("param", results[0][1]);
+        var cached = (AssetAsyncLoader)resources.LoadAssetAsync("Holder/coin", null, null);
+        Assert.Same(results[0][0], cached.asset);
+        GameHost.Frames(1);
+        Assert.Null(cached.AssetName);
         resources.LoadAssetAsync("UI/Missing/Missing.prefab", (asset, param) => results.Add(new[] { asset, param }), 7);
         Assert.True(GameHost.Frames(() => results.Count == 2));
         Assert.Null(results[1][0]);
