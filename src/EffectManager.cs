@@ -171,6 +171,10 @@ public class EffectManager : SingletonMono<EffectManager>
             // Kept inactive until PlayEffect so setup happens before anything renders. Component
             // lists are cached once per instance.
             gameObject.SetActive(false);
+            if (particles == null)
+            {
+                particles = gameObject.GetComponentsInChildren<ParticleSystem>(true);
+            }
             if (animators == null)
             {
                 animators = gameObject.GetComponentsInChildren<Animator>(true);
@@ -184,8 +188,6 @@ public class EffectManager : SingletonMono<EffectManager>
         public void PlayEffect()
         {
             gameObject.SetActive(true);
-            // particles is never assigned in this class, so this loop only runs if something else
-            // fills it.
             if (particles != null)
             {
                 for (int i = 0; i < particles.Length; i++)

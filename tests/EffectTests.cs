@@ -31,6 +31,7 @@ public class EffectTests
         Assert.Equal(201, spark.Find("Trail").GetComponent<Canvas>().sortingOrder);
         Assert.True(spark.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("spark_idle"));
         Assert.True(spark.Find("Trail").GetComponent<Animation>().IsPlaying("trail"));
+        Assert.True(spark.Find("Trail").GetComponent<ParticleSystem>().isPlaying);
 
         Assert.True(GameHost.Frames(() => done));
         GameHost.Frames(1);
