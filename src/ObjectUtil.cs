@@ -19,8 +19,8 @@ public class ObjectUtil
     /// </summary>
     private static Dictionary<Transform, int> controllableGroups = new Dictionary<Transform, int>();
     /// <summary>
-    /// First positive sortingOrder seen per instance ID, so that repeated SetRendererLayer2 calls
-    /// offset from that value rather than stacking offsets.
+    /// First sortingOrder seen per instance ID (0 for zero or negative), so that repeated
+    /// SetRendererLayer2 calls offset from that value rather than stacking offsets.
     /// </summary>
     private static Dictionary<int, int> instOrderDict = new Dictionary<int, int>();
     public static GameObject CreateGameObject(GameObject gameObject, Transform parent, string name = "")
@@ -300,56 +300,35 @@ public class ObjectUtil
         for (int i = renders.Length - 1; i >= 0; i--)
         {
             renders[i].sortingLayerName = sortingLayerName;
-            // Zero or negative orders are not remembered and always collapse to index + increase.
-            if(renders[i].sortingOrder > 0)
+            // Zero or negative orders are remembered as no offset, so they too stay at index + increase.
+            instID = renders[i].GetInstanceID();
+            if (!instOrderDict.ContainsKey(instID))
             {
-                instID = renders[i].GetInstanceID();
-                if (!instOrderDict.ContainsKey(instID))
-                {
-                    instOrderDict.Add(instID, renders[i].sortingOrder);
-                }
-                renders[i].sortingOrder = index + instOrderDict[instID] + sortOrderIncrease;
+                instOrderDict.Add(instID, Math.Max(renders[i].sortingOrder, 0));
             }
-            else
-            {
-                renders[i].sortingOrder = index + sortOrderIncrease;
-            }           
+            renders[i].sortingOrder = index + instOrderDict[instID] + sortOrderIncrease;
         }
         Canvas[] canvass = parent.GetComponentsInChildren<Canvas>(true);
         for (int i = canvass.Length - 1; i >= 0; i--)
         {
             canvass[i].sortingLayerName = sortingLayerName;
-            if (canvass[i].sortingOrder > 0)
+            instID = canvass[i].GetInstanceID();
+            if (!instOrderDict.ContainsKey(instID))
             {
-                instID = canvass[i].GetInstanceID();
-                if (!instOrderDict.ContainsKey(instID))
-                {
-                    instOrderDict.Add(instID, canvass[i].sortingOrder);
-                }
-                canvass[i].sortingOrder = index + instOrderDict[instID] + sortOrderIncrease;
+                instOrderDict.Add(instID, Math.Max(canvass[i].sortingOrder, 0));
             }
-            else
-            {
-                canvass[i].sortingOrder = index + sortOrderIncrease;
-            }
+            canvass[i].sortingOrder = index + instOrderDict[instID] + sortOrderIncrease;
         }
         UnityEngine.Rendering.SortingGroup[] sortingGroups = parent.GetComponentsInChildren<UnityEngine.Rendering.SortingGroup>(true);
         for (int i = sortingGroups.Length - 1; i >= 0; i--)
         {
             sortingGroups[i].sortingLayerName = sortingLayerName;
-            if (sortingGroups[i].sortingOrder > 0)
+            instID = sortingGroups[i].GetInstanceID();
+            if (!instOrderDict.ContainsKey(instID))
             {
-                instID = sortingGroups[i].GetInstanceID();
-                if (!instOrderDict.ContainsKey(instID))
-                {
-                    instOrderDict.Add(instID, sortingGroups[i].sortingOrder);
-                }
-                sortingGroups[i].sortingOrder = index + instOrderDict[instID] + sortOrderIncrease;
+                instOrderDict.Add(instID, Math.Max(sortingGroups[i].sortingOrder, 0));
             }
-            else
-            {
-                sortingGroups[i].sortingOrder = index + sortOrderIncrease;
-            }
+            sortingGroups[i].sortingOrder = index + instOrderDict[instID] + sortOrderIncrease;
         }
     }
 

@@ -77,6 +77,7 @@ public class ObjectUtilTests
         Assert.Equal(101, group.sortingOrder);
         ObjectUtil.SetRendererLayer2(effect.transform, 1);
         Assert.Equal(104, renderer.sortingOrder);
+        Assert.Equal(101, group.sortingOrder);
         ObjectUtil.SetRendererLayer(effect.transform, 2);
         Assert.Equal(102, renderer.sortingOrder);
 
