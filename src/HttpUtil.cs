@@ -183,9 +183,7 @@ public class HttpUtil
             state.BufferRead = new byte[state.BUFFER_SIZE];
             state.Request = webRequest;
             state.SavePath = savePath;
-            // OpenOrCreate does not truncate, so a shorter download over an existing longer file
-            // leaves old bytes at the end.
-            state.FileStream = new FileStream(state.SavePath, FileMode.OpenOrCreate);
+            state.FileStream = new FileStream(state.SavePath, FileMode.Create);
             state.Callback = Callback;
             state.immediateDispose = immediateDispose;
             var asyncResult = webRequest.BeginGetResponse(ResponseCallback, state);
@@ -194,8 +192,8 @@ public class HttpUtil
             // still fire the callback with success, so callers may see both results.
             ThreadPool.RegisterWaitForSingleObject(
                 asyncResult.AsyncWaitHandle, TimeoutCallback, state, DefaultTimeout, true);
-            // Blocks the caller until ResponseCallback signals; the event is never reset here, so
-            // after the first download completes later calls do not block at all.
+            // Blocks the caller until ResponseCallback signals that the response has begun or failed;
+            // the event is never reset here, so after the first download later calls do not block at all.
             allDone.WaitOne();
         }
         catch (Exception)
@@ -230,12 +228,17 @@ public class HttpUtil
             rs.Response = (HttpWebResponse) rs.Request.EndGetResponse(asyncResult);
             var responseStream = rs.Response.GetResponseStream();
             rs.ResponseStream = responseStream;
+            // Download returns now: the read below may call back at once, and the callback (a Lua
+            // function takes the Lua lock) must not wait for the caller that waits for this signal.
+            allDone.Set();
             // Reading continues in ReadCallback, which reschedules itself until a read of 0 marks
             // the end of the stream.
             responseStream.BeginRead(rs.BufferRead, 0, rs.BufferRead.Length, ReadCallback, rs);
         }
         catch (Exception)
         {
+            // Set on the failure path too, so Download never waits on a failed request.
+            allDone.Set();
             if (rs.Callback != null)
             {
                 if (File.Exists(rs.SavePath))
@@ -247,9 +250,6 @@ public class HttpUtil
                 rs.Callback(false, null);
             }
         }
-
-        // Set on both the success and failure path so Download never waits on a failed request.
-        allDone.Set();
     }
 
     private static void ReadCallback(IAsyncResult asyncResult)

@@ -50,6 +50,12 @@ public class HttpTests
         {
             File.WriteAllText(Path.Combine(server.Folder, "pack.bin"), "package content");
             string save = Path.Combine(GameHost.Work, "download.bin");
+            GameHost.Lua("CS.HttpUtil.Download('" + server.Url + "/pack.bin', '" + save + "', function(ok, state) downloaded = ok end, true)");
+            Assert.True(GameHost.Frames(() => GameHost.Lua("return downloaded")[0] is bool));
+            Assert.Equal(true, GameHost.Lua("return downloaded")[0]);
+            Assert.Equal("package content", File.ReadAllText(save));
+
+            File.WriteAllBytes(save, new byte[5000]);
             var done = new ManualResetEventSlim();
             bool ok = false;
             HttpUtil.Download(server.Url + "/pack.bin", save, (success, state) => { ok = success; done.Set(); }, true);
