@@ -108,12 +108,18 @@ namespace XLua.LuaDLL
             return luaL_loadbufferx(L, buff, (UIntPtr)buff.Length, name, null);
         }
 
-        /// <summary>Pushes a C# function behind the Lua trampoline that turns its error mark into a Lua error.</summary>
+        /// <summary>Pushes a C# function behind the Lua trampoline that turns its error mark into a Lua error;
+        /// an exception the function throws becomes such an error too, and never unwinds through native Lua.</summary>
         public static void lua_pushstdcallcfunction(IntPtr L, lua_CSFunction function)
         {
-            lock (keepAlive) keepAlive.Add(function);
+            lua_CSFunction guarded = l =>
+            {
+                try { return function(l); }
+                catch (Exception e) { return luaL_error(l, "c# exception:" + e); }
+            };
+            lock (keepAlive) keepAlive.Add(guarded);
             lua_getfield(L, LUA_REGISTRYINDEX, "xlua_trampoline");
-            lua_pushcclosure(L, Marshal.GetFunctionPointerForDelegate(function), 0);
+            lua_pushcclosure(L, Marshal.GetFunctionPointerForDelegate(guarded), 0);
             lua_pcall(L, 1, 1, 0);
         }
 
