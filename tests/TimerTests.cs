@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -96,11 +97,10 @@ public class TimerTests
     [Fact]
     public void ServerTimeIsAnOffsetFromRealtime()
     {
-        uint startup = (uint)Time.realtimeSinceStartup;
         timers.serverTime = 1000;
-        Assert.Equal(1000u, timers.serverTime);
-        GameHost.Frames(20, 0.1f);
-        Assert.Equal(1000u + (uint)Time.realtimeSinceStartup - startup, timers.serverTime);
+        uint second = (uint)Time.realtimeSinceStartup;
+        Assert.InRange(timers.serverTime, 1000u, 1001u);
+        Assert.True(SpinWait.SpinUntil(() => (uint)Time.realtimeSinceStartup > second, 3000));
         Assert.True(timers.serverTime > 1000u);
     }
 }

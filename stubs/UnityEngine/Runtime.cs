@@ -12,7 +12,9 @@ namespace UnityEngine
         public static float unscaledTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
         public static float fixedDeltaTime { get; set; } = 0.02f;
-        public static float realtimeSinceStartup { get; private set; }
+        static readonly System.Diagnostics.Stopwatch sinceStartup = System.Diagnostics.Stopwatch.StartNew();
+        /// <summary>Wall-clock seconds since the engine started, whatever frames the host runs.</summary>
+        public static float realtimeSinceStartup { get { return (float)sinceStartup.Elapsed.TotalSeconds; } }
         public static int frameCount { get; private set; }
         public static float timeScale { get; set; } = 1f;
 
@@ -21,7 +23,6 @@ namespace UnityEngine
             frameCount++;
             unscaledDeltaTime = dt;
             unscaledTime += dt;
-            realtimeSinceStartup += dt;
             deltaTime = dt * timeScale;
             time += deltaTime;
         }
