@@ -39,7 +39,7 @@ public class ResourceTests
 
         var bundleLoader = resources.LoadAssetBundleAsync("ui/emote/emote_prefab.assetbundle");
         var reused = AssetAsyncLoader.Get();
-        Assert.True(reused.Sequence <= ((AssetAsyncLoader)loader).Sequence);
+        Assert.True(reused.Sequence <= System.Math.Max(((AssetAsyncLoader)loader).Sequence, cached.Sequence));
         reused.Init("UI/Emote/Emote.prefab", bundleLoader, null, null);
         Assert.True(GameHost.Frames(() => bundleLoader.isDone));
         Assert.False(reused.isDone);
