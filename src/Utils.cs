@@ -55,9 +55,10 @@ public class Utils
             }
         }
 
+        // The source is logged before the API key is appended, so the key stays out of the log.
+        UCGameSdk.log("signSrc > " + signStr.ToString().Replace("&", string.Empty));
         signStr.Append(apiKey);
         String data = signStr.ToString().Replace("&", string.Empty);
-        UCGameSdk.log("signSrc > " + data);
         String ret = MD5Encrypt(data).ToLower();
         UCGameSdk.log("signMd5 > " + ret);
         return ret;

@@ -120,6 +120,12 @@ public class SdkTests
         Assert.Equal(File.ReadAllBytes(Path.Combine(Application.streamingAssetsPath, "Bundles", "Bundles")), EngineAndroidPlugin.GetAssetBytes("Bundles/Bundles"));
 
         var request = new Dictionary<string, object> { { "b", 2 }, { "a", "x&y" }, { "sign", "old" }, { "signType", "MD5" }, { "c", null } };
+        var logs = new List<string>();
+        Application.LogCallback listen = (text, trace, type) => logs.Add(text);
+        Application.logMessageReceived += listen;
         Assert.Equal(Utils.MD5Encrypt("a=xyb=2key"), Utils.sign(request, "key"));
+        Application.logMessageReceived -= listen;
+        Assert.Contains("UCGameSdk: signSrc > a=xyb=2", logs);
+        Assert.DoesNotContain(logs, text => text.Contains("2key"));
     }
 }
