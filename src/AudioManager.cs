@@ -72,9 +72,9 @@ public class AudioManager : SingletonMono<AudioManager>
             if (!bgSoundName.Equals(fileName))
             {
                 bgSoundName = fileName;
-                // Order matters: PlayBgSound unpacks this array as loop, volume, bgType by index
-                // and casts each, so the element types must stay bool, float and int.
-                object[] param = new object[3] { loop, volume, bgType };
+                // Order matters: PlayBgSound unpacks this array as loop, volume, bgType, fileName by
+                // index and casts each, so the element types must stay bool, float, int and string.
+                object[] param = new object[4] { loop, volume, bgType, fileName };
                 ResourceManager.Instance.LoadAssetAsync(path + fileName, PlayBgSound, param);
             }
             else
@@ -87,7 +87,7 @@ public class AudioManager : SingletonMono<AudioManager>
             if (!bg2SoundName.Equals(fileName))
             {
                 bg2SoundName = fileName;
-                object[] param = new object[3] { loop, volume, bgType };
+                object[] param = new object[4] { loop, volume, bgType, fileName };
                 ResourceManager.Instance.LoadAssetAsync(path + fileName, PlayBgSound, param);
             }
             else
@@ -309,18 +309,23 @@ public class AudioManager : SingletonMono<AudioManager>
         bool loop = (bool)param[0];
         float volume = (float)param[1];
         int bgType = (int)param[2];
+        string fileName = (string)param[3];
         if (bgType == 1)
         {
-            // Uses the field, not a value captured at request time, so if the name changed before
-            // this callback ran, the cached clip for the newer name is played.
-            if (mAudioCacheDic.ContainsKey(bgSoundName))
+            // The clip is cached under the name it was requested with; if a newer track was
+            // requested on this channel meanwhile, that track's own load plays it.
+            if (mAudioCacheDic.ContainsKey(fileName))
             {
-                mAudioClip = mAudioCacheDic[bgSoundName] as AudioClip;
+                mAudioClip = mAudioCacheDic[fileName] as AudioClip;
             }
             else
             {
                 mAudioClip = asset as AudioClip;
-                mAudioCacheDic.Add(bgSoundName, mAudioClip);
+                mAudioCacheDic.Add(fileName, mAudioClip);
+            }
+            if (!fileName.Equals(bgSoundName))
+            {
+                return;
             }
             bgAudioSource.clip = mAudioClip;
             bgAudioSource.volume = volume;
@@ -329,14 +334,18 @@ public class AudioManager : SingletonMono<AudioManager>
         }
         else
         {
-            if (mAudioCacheDic.ContainsKey(bg2SoundName))
+            if (mAudioCacheDic.ContainsKey(fileName))
             {
-                mAudioClip = mAudioCacheDic[bg2SoundName] as AudioClip;
+                mAudioClip = mAudioCacheDic[fileName] as AudioClip;
             }
             else
             {
                 mAudioClip = asset as AudioClip;
-                mAudioCacheDic.Add(bg2SoundName, mAudioClip);
+                mAudioCacheDic.Add(fileName, mAudioClip);
+            }
+            if (!fileName.Equals(bg2SoundName))
+            {
+                return;
             }
 
             bg2AudioSource.clip = mAudioClip;

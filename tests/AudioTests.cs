@@ -92,5 +92,12 @@ public class AudioTests
         audio.muteBGM = false;
         audio.StopBGM();
         audio.StopBGM(2);
+
+        audio.Dispose();
+        ResourceManager.Instance.LoadAssetSync("Audio/click");
+        audio.PlayBGM("click", true, 0.5f);
+        audio.PlayBGM("none", true, 0.5f);
+        GameHost.Frames(10);
+        Assert.False(sources[4].isPlaying);
     }
 }
