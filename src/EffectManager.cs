@@ -39,6 +39,11 @@ public class EffectManager : SingletonMono<EffectManager>
             {
                 effectItem.StopEffect();
             }
+            else
+            {
+                // Still loading: the root is hidden now and goes back to the pool when the load completes.
+                partilceTrans.gameObject.SetActive(false);
+            }
         }
     }
 
@@ -76,10 +81,11 @@ public class EffectManager : SingletonMono<EffectManager>
         var particleTrans = SingletonMono<ObjectPoolManager>.Instance.Pop("GameObject", ROOT_NAME);
         particleTrans.GetOrAddComponent<RectTransform>();
         var rootTrans = particleTrans.transform;
-        // The root is reset under the parent (or at scene top level when null) at the world position.
+        // The root is reset under the parent (or at scene top level when null) at the world position,
+        // and without a parent at the given rotation.
         rootTrans.SetParent(parent);
         rootTrans.position = position;
-        rootTrans.localRotation = Quaternion.identity;
+        rootTrans.localRotation = parent == null ? rotation : Quaternion.identity;
         rootTrans.localScale = Vector3.one;
         Action<object, object> loadedCb = (asset, param) =>
         {
@@ -91,6 +97,12 @@ public class EffectManager : SingletonMono<EffectManager>
             // loadedCallback is not called.
             if (!ObjectUtil.IsDestroy(rootTrans.gameObject))
             {
+                // StopEffect hid the root while it was loading: it goes back to the pool unused.
+                if (!rootTrans.gameObject.activeSelf)
+                {
+                    SingletonMono<ObjectPoolManager>.Instance.Push("GameObject", rootTrans.gameObject);
+                    return;
+                }
                 Transform childTrans = GameObject.Instantiate(asset as GameObject).transform;
                 PlayEffectImpl(childTrans, rootTrans, position, rotation, duration, callback);
                 //设置UI特效为UI层,并设置层级

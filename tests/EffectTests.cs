@@ -45,9 +45,10 @@ public class EffectTests
     public void LoopingEffectsStayUntilStoppedAndPositionsApply()
     {
         bool done = false, loaded = false;
-        var root = effects.PlayEffect("Effects/UI2/Glow", new Vector3(5, 6, 0), Quaternion.identity, -1f, () => done = true, 1, () => loaded = true);
+        var root = effects.PlayEffect("Effects/UI2/Glow", new Vector3(5, 6, 0), Quaternion.Euler(0, 0, 90), -1f, () => done = true, 1, () => loaded = true);
         Assert.True(GameHost.Frames(() => loaded));
         Assert.Equal(new Vector3(5, 6, 0), root.Find("Glow").position);
+        Assert.Equal(Quaternion.Euler(0, 0, 90), root.Find("Glow").rotation);
         GameHost.Frames(20, 0.1f);
         Assert.False(done);
         Assert.True(root.gameObject.activeSelf);
@@ -63,13 +64,17 @@ public class EffectTests
     }
 
     [Fact]
-    public void ARootDestroyedWhileLoadingGetsNothing()
+    public void ARootDestroyedOrStoppedWhileLoadingGetsNothing()
     {
         bool loaded = false;
         var root = effects.PlayEffect("Effects/Smoke", panel, 0.1f, null, 1, () => loaded = true);
         Object.DestroyImmediate(root.gameObject);
+        var stopped = effects.PlayEffect("Effects/Smoke", panel, 0.1f, null, 1, () => loaded = true);
+        effects.StopEffect(stopped);
+        Assert.True(GameHost.Frames(() => stopped.parent != panel));
         GameHost.Frames(30);
         Assert.False(loaded);
+        Assert.Equal(0, stopped.childCount);
         Object.Destroy(panel.gameObject);
     }
 }
