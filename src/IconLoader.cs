@@ -59,7 +59,7 @@ public class IconLoader {
             Log.Error("加载的配置不在配置中：Raw/Configs/icon_loader.dat");
             return null;
         }
-        sp = abDict[folder].LoadAsset(path) as Sprite;
+        sp = abDict[folder].LoadAsset<Sprite>(path);
         // A missing sprite is cached as null and returned later without retry.
         spriteCache[path] = sp;
         return sp;

@@ -24,6 +24,7 @@ public class ResourceUtil
             // match the platform being built.
             switch (UnityEditor_EditorUserBuildSettings_activeBuildTarget)
             {
+                case "StandaloneOSX":
                 case "StandaloneOSXIntel":
                 case "StandaloneOSXIntel64":
                 case "StandaloneOSXUniversal": result = "MacOS"; break;
@@ -157,7 +158,7 @@ public class ResourceUtil
 
         if (isAb && !filePath.Contains(".assetbundle"))
         {
-            filePath = filePath + ".assetbundle";
+            filePath = AssetBundlePathToAssetBundleName(filePath);
         }
          
 

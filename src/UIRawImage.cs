@@ -46,12 +46,13 @@ public class UIRawImage : RawImage
 
         if (string.IsNullOrEmpty(_imagePath))
         {
+            _lastPath = null;
             this.texture = transparentTex;
             return;
         }
 
-        // Loads only when the path changed since the last load; Dispose clears _lastPath so the
-        // same path can load again.
+        // Loads only when the path changed since the last load; Dispose and an empty path clear
+        // _lastPath so the same path can load again.
         if (_lastPath != _imagePath)
         {
             _lastPath = _imagePath;
@@ -82,6 +83,11 @@ public class UIRawImage : RawImage
         originalTex.LoadImage(bytes);
         originalTex.Apply();
 
+        // The texture made for the previous path is released; the shared empty texture stays.
+        if (texture && texture != transparentTex)
+        {
+            Destroy(texture);
+        }
         texture = originalTex;
     }
 

@@ -85,6 +85,7 @@ public class ResourceTests
         string name = "Raw/where.txt";
         GameConfig.cdn = "http://127.0.0.1:9";
         Assert.Equal("http://127.0.0.1:9/Raw/where.txt", ResourceUtil.GetFileUrl(name, false));
+        Assert.Equal("http://127.0.0.1:9/ui/none_png.assetbundle", ResourceUtil.GetFileUrl("UI/None.png"));
         Assert.False(ResourceUtil.Exists(name, false));
         string package = Path.Combine(Application.streamingAssetsPath, name);
         Directory.CreateDirectory(Path.GetDirectoryName(package));
@@ -155,6 +156,17 @@ public class ResourceTests
         Assert.True(GameHost.Frames(() => image.texture != empty));
         Assert.Equal(6, image.texture.width);
         var loaded = image.texture;
+        image.imagePath = "";
+        Assert.Same(empty, image.texture);
+        image.imagePath = "Raw/Images/pic.png";
+        Assert.True(GameHost.Frames(() => image.texture != empty));
+        File.WriteAllBytes(Path.Combine(Path.GetDirectoryName(file), "wide.png"), new Texture2D(9, 3).EncodeToPNG());
+        loaded = image.texture;
+        image.imagePath = "Raw/Images/wide.png";
+        Assert.True(GameHost.Frames(() => image.texture.width == 9));
+        GameHost.Frames(1);
+        Assert.True(loaded == null);
+        loaded = image.texture;
         image.Dispose();
         Assert.Same(empty, image.texture);
         GameHost.Frames(1);
