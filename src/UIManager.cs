@@ -137,6 +137,14 @@ public class UIManager : Singleton<UIManager>
             Log.Error("皮肤加载异常：" + panelName);
             return;
         }
+        // A second ShowPanel made while this panel was loading started a second load; the panel
+        // the first load attached is shown again instead of a copy.
+        UIPanel loadedPanel = GetPanel(panelName);
+        if (loadedPanel != null)
+        {
+            this.ShowPanel(loadedPanel, panelName, param);
+            return;
+        }
         Transform parentTrans = root;
         // Text before the first underscore names the parent panel; e.g. "Shop_Item" is created
         // under "Shop", which must already be loaded or nothing is created.
@@ -317,10 +325,9 @@ public class UIManager : Singleton<UIManager>
     /// <returns></returns>
     public string GetLastPanelName(string panelName)
     {
-        int index = 0;
+        int index = -1;
         int showOrder = 0;
-        // Starts from index 0 and order 0, so if no panel is visible the first list entry's name
-        // is returned; an empty list throws. Entries are dereferenced without a null check.
+        // Null when no panel is visible. Entries are dereferenced without a null check.
         for (int i = 0; i < _allpanels.Count; i++)
         {
             if (_allpanels[i].name == "DebugPanel")
@@ -332,7 +339,7 @@ public class UIManager : Singleton<UIManager>
                 index = i;
             }
         }
-        return _allpanels[index].name;
+        return index == -1 ? null : _allpanels[index].name;
     }
 
     public void Dispose()

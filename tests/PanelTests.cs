@@ -97,7 +97,10 @@ public class PanelTests : System.IDisposable
         Assert.Null(ui.GetPanel("MailPanel"));
 
         Panels.SetRule("OrderPanel", "{ order = 300, keep = true }");
+        ui.ShowPanel("OrderPanel");
         var order = Panels.Open("OrderPanel");
+        GameHost.Frames(5);
+        Assert.Single(ui._allpanels, p => p != null && p.name == "OrderPanel");
         Assert.Equal(300, order.sortingOrder);
         Assert.Equal("OrderPanel", ui.GetLastPanelName(null));
         Assert.False(ui.DestroyPanel("OrderPanel"));
