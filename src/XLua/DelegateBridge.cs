@@ -108,13 +108,19 @@ namespace XLua
                 // This is captured before the pop because the pop overwrites _oldTop. It is this
                 // session's base height, handed over as the height to go back to.
                 int _errFunc = _oldTop;
-                // On failure the session is closed here, before the throw. A later
+                // On failure the session is closed here, with the throw. A later
                 // InvokeSessionEnd from the caller would pop the enclosing session's height, or
                 // throw on an empty stack, and would exit a lock this session no longer holds.
                 _oldTop = _stack.Pop();
-                System.Threading.Monitor.Exit(luaEnv.luaEnvLock);
-                
-                luaEnv.ThrowExceptionFromError(_errFunc);
+                // The lock is released only after the error value has been read and the stack cut.
+                try
+                {
+                    luaEnv.ThrowExceptionFromError(_errFunc);
+                }
+                finally
+                {
+                    System.Threading.Monitor.Exit(luaEnv.luaEnvLock);
+                }
             }
 
             
