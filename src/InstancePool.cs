@@ -23,13 +23,13 @@ public class InstancePool<T> where T : new()
     }
 
     /// <summary>
-    /// Null objects are ignored rather than pooled.
+    /// Null objects are ignored rather than pooled; OnRecycle runs only for types derived from this pool.
     /// </summary>
     public static void Recycle(T obj)
     {
         if (obj != null)
         {
-            (obj as InstancePool<T>).OnRecycle();
+            (obj as InstancePool<T>)?.OnRecycle();
             queue.Enqueue(obj);
         }
     }

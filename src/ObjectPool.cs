@@ -87,6 +87,8 @@ public class ObjectPool<T>
             mPoolObjs[i].OnRelease();
         }
 
+        // The pool's root goes too, with the prefab under it, so the name can be created again.
+        UnityEngine.Object.Destroy(poolRoot as UnityEngine.Object);
         mPoolObjs.Clear();
     }
 

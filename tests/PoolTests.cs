@@ -37,7 +37,7 @@ public class PoolTests
         pools.Release("CoinPool");
         Assert.False(pools.IsExistPool("CoinPool"));
         GameHost.Frames(1);
-        Assert.True(a == null && b == null);
+        Assert.True(a == null && b == null && prefab == null);
         Assert.Throws<Exception>(() => pools.Pop("CoinPool"));
     }
 
@@ -56,5 +56,9 @@ public class PoolTests
         Assert.Equal(1, first.recycled);
         Assert.Same(first, InstancePool<Pooled>.Get());
         Assert.NotSame(first, InstancePool<Pooled>.Get());
+
+        var plain = new System.Text.StringBuilder();
+        InstancePool<System.Text.StringBuilder>.Recycle(plain);
+        Assert.Same(plain, InstancePool<System.Text.StringBuilder>.Get());
     }
 }
