@@ -91,12 +91,13 @@ public class TimeManager : SingletonMono<TimeManager>
     }
 
     /// <summary>
-    /// Each callback may own only one tracked timer, so a repeat add returns -1. A loop of 1 fires
-    /// once, a loop above 1 repeats, and a loop of 0 or less never ends.
+    /// Each callback may own only one tracked timer, so a repeat add returns -1 unless that timer is
+    /// firing for the last time. A loop of 1 fires once, a loop above 1 repeats, and a loop of 0 or
+    /// less never ends.
     /// </summary>
     public int AddDelay(string key, float duration, CallBack callback, int loop = 1, params object[] args)
     {
-        if(_TimerDict.ContainsKey(callback))
+        if(_TimerDict.ContainsKey(callback) && !_TimerDict[callback].Finished)
         {
             return -1;
         }
@@ -122,7 +123,7 @@ public class TimeManager : SingletonMono<TimeManager>
         }
 
         _TimerList.Add(obj);
-        _TimerDict.Add(callback, obj);
+        _TimerDict[callback] = obj;
 
         return guid;
     }
@@ -166,7 +167,7 @@ public class TimeManager : SingletonMono<TimeManager>
         if(obj != null)
         {
             _TimerList.Remove(obj);
-            if(_TimerDict.ContainsKey(obj.Callback))
+            if(_TimerDict.ContainsKey(obj.Callback) && _TimerDict[obj.Callback] == obj)
             {
                 _TimerDict.Remove(obj.Callback);
             }
@@ -281,6 +282,7 @@ public class TimeManager : SingletonMono<TimeManager>
     private List<TimerObject> _RemoveList = new List<TimerObject>();
     private int _GuidIndex = 0;
     private float _TickTimeCounter;
+    private float _LeftMs;
     private void Update()
     {
         if (updateEvent != null)
@@ -298,8 +300,11 @@ public class TimeManager : SingletonMono<TimeManager>
 
     public void UpdateAllTimers(float tick)
     {
-        // Truncated to whole ms. For example, 0.0169 s becomes 16 ms.
-        int leftms = (int)(tick*1000);
+        // Whole ms are passed on and the fraction is carried to the next call. For example, 0.0169 s
+        // becomes 16 ms and 0.9 ms is kept.
+        float ms = tick * 1000 + _LeftMs;
+        int leftms = (int)ms;
+        _LeftMs = ms - leftms;
         for(int i = 0; i < _TimerList.Count; i++)
         {
             TimerObject timerObj = _TimerList[i];
@@ -313,7 +318,8 @@ public class TimeManager : SingletonMono<TimeManager>
 
         for(int i = 0; i < _RemoveList.Count; i++)
         {
-            if(_TimerDict.ContainsKey(_RemoveList[i].Callback))
+            // Only the entry of this very timer: a timer added since under the same callback stays.
+            if(_TimerDict.ContainsKey(_RemoveList[i].Callback) && _TimerDict[_RemoveList[i].Callback] == _RemoveList[i])
             {
                 _TimerDict.Remove(_RemoveList[i].Callback);
             }
@@ -335,5 +341,6 @@ public class TimeManager : SingletonMono<TimeManager>
         _TimerList.Clear();
         _RemoveList.Clear();
         updateEvent = null;
+        fixedUpdateEvent = null;
     }
 }

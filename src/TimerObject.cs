@@ -16,6 +16,8 @@ public class TimerObject
     public int TimerGuid;
     public TimerType TimerType;
     public TimeManager.CallBack Callback;
+    /// <summary>True from the last call back on, so that call may add a new timer for the same callback.</summary>
+    public bool Finished;
     private int _elapsed;
     private int _lastFire;
     private int _total;
@@ -44,19 +46,22 @@ public class TimerObject
         {
             if (_elapsed < _total)
                 return false;
+            Finished = true;
             Callback(_args);
             return true;
         }
         if (_interval <= 0)
         {
+            Finished = TimerType == TimerType.LoopDelay;
             Callback(_args);
-            return TimerType == TimerType.LoopDelay;
+            return Finished;
         }
         while (_elapsed - _lastFire >= _interval)
         {
             _lastFire += _interval;
+            Finished = TimerType == TimerType.LoopDelay && _lastFire >= _total;
             Callback(_args);
-            if (TimerType == TimerType.LoopDelay && _lastFire >= _total)
+            if (Finished)
                 return true;
         }
         return false;

@@ -46,6 +46,22 @@ public class TimerTests
         int count = calls.Count;
         GameHost.Frames(6, 0.05f);
         Assert.Equal(count, calls.Count);
+
+        calls.Clear();
+        TimeManager.CallBack fraction = Record;
+        timers.AddDelay("fraction", 0.1f, fraction);
+        GameHost.Frames(6, 0.0169f);
+        Assert.Single(calls);
+
+        calls.Clear();
+        int again = -2;
+        TimeManager.CallBack repeat = null;
+        repeat = p => { calls.Add(p); if (calls.Count == 1) again = timers.AddDelay("repeat", 0.1f, repeat); };
+        timers.AddDelay("repeat", 0.1f, repeat);
+        GameHost.Frames(10, 0.05f);
+        Assert.True(again >= 0);
+        Assert.Equal(2, calls.Count);
+        Assert.False(timers.ContainDelay(repeat));
     }
 
     [Fact]
