@@ -189,17 +189,17 @@ public static class Extensions
     /// <param name="val2"></param>
     public static bool RealEqual(this Vector3 val1, Vector3 val2)
     {
-        // Each axis is checked separately against 1e-7; one axis beyond that makes the vectors
-        // unequal.
-        if (Mathf.Abs(val1.x - val2.x) > 0.0000001f)
+        // Each axis is checked separately against 1e-7, or one millionth of the value above 0.1, which
+        // stays above float rounding; one axis beyond that makes the vectors unequal.
+        if (Mathf.Abs(val1.x - val2.x) > Mathf.Max(0.0000001f, Mathf.Abs(val1.x) * 0.000001f))
         {
             return false;
         }
-        if (Mathf.Abs(val1.y - val2.y) > 0.0000001f)
+        if (Mathf.Abs(val1.y - val2.y) > Mathf.Max(0.0000001f, Mathf.Abs(val1.y) * 0.000001f))
         {
             return false;
         }
-        if (Mathf.Abs(val1.z - val2.z) > 0.0000001f)
+        if (Mathf.Abs(val1.z - val2.z) > Mathf.Max(0.0000001f, Mathf.Abs(val1.z) * 0.000001f))
         {
             return false;
         }

@@ -29,6 +29,14 @@ public class ExtensionsTests
     }
 
     [Fact]
+    public void RealEqualToleratesFloatRoundingOnly()
+    {
+        Assert.True(new Vector3(1000.1f, 0, 0).RealEqual(new Vector3(MathF.BitIncrement(1000.1f), 0, 0)));
+        Assert.False(new Vector3(1000.1f, 0, 0).RealEqual(new Vector3(1000.2f, 0, 0)));
+        Assert.False(new Vector3(0, 0.0000003f, 0).RealEqual(Vector3.zero));
+    }
+
+    [Fact]
     public void GetOrAddComponentNeverAddsTwice()
     {
         GameHost.Boot();

@@ -118,6 +118,7 @@ namespace UnityEngine
         public const float Deg2Rad = (float)(Math.PI / 180);
         public static float Abs(float f) { return Math.Abs(f); }
         public static int Min(int a, int b) { return Math.Min(a, b); }
+        public static float Max(float a, float b) { return Math.Max(a, b); }
         public static int Clamp(int v, int min, int max) { return v < min ? min : v > max ? max : v; }
         public static float Clamp(float v, float min, float max) { return v < min ? min : v > max ? max : v; }
 
