@@ -31,13 +31,17 @@ public class SocketTests
     public void FramedPacketsGoBothWaysAndACloseIsReported()
     {
         var listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
+        listener.Start(1);
         int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-        bool connected = false;
+        // A busy server: while its accept queue is full, the game's connect completes later.
+        var waiting = new List<TcpClient> { new TcpClient("127.0.0.1", port), new TcpClient("127.0.0.1", port) };
+        int connectedThread = 0;
         int closed = -1;
-        var connection = NetManager.Instance.Connect("game", "127.0.0.1", port, () => connected = true, type => closed = type);
+        var connection = NetManager.Instance.Connect("game", "127.0.0.1", port, () => connectedThread = Environment.CurrentManagedThreadId, type => closed = type);
+        foreach (var client in waiting) { listener.AcceptSocket().Close(); client.Close(); }
         var server = listener.AcceptSocket();
-        Assert.True(GameHost.Frames(() => connected));
+        Assert.True(GameHost.Frames(() => connectedThread != 0));
+        Assert.Equal(Environment.CurrentManagedThreadId, connectedThread);
 
         NetManager.Instance.Send("game", "1001");
         var sent = new byte[16];

@@ -24,6 +24,7 @@ namespace ALRIRIO
 		private bool isConnected = false;
 		private Action onConnectFunc;
 		private Action<int> onCloseFunc;
+		private IAsyncResult connectResult;
 
 
 		public SocketConnection(string name)
@@ -100,16 +101,16 @@ namespace ALRIRIO
 			}
 
             Log.DebugAlways("获取ipAddress: " + ipAddress);
-            this.server = System.Text.Encoding.UTF8.GetString(ipAddress.GetAddressBytes());
+            this.server = ipAddress.ToString();
 			this.port = port;
 			var endPoint = new System.Net.IPEndPoint(ipAddress, port);
 
 			try
 			{
 				Log.DebugAlways("开始连接：ip=" + ipAddress + ", port=" + port);
-				// OnConnected runs as the BeginConnect callback, possibly on another thread than
-				// Update. Errors here are only logged.
-				var async = socket.BeginConnect(endPoint, OnConnected, socket);
+				// Update hands the finished attempt to OnConnected on the main thread. Errors here are
+				// only logged.
+				connectResult = socket.BeginConnect(endPoint, null, socket);
 			}
             catch (System.Exception e)
             {
@@ -149,14 +150,21 @@ namespace ALRIRIO
             else
             {
                 isConnected = false;
-                // A failure drops the socket so the next Connect builds a new one. onCloseFunc is
-                // not called.
+                // A failure closes and drops the socket so the next Connect builds a new one.
+                // onCloseFunc is not called.
+                socket.Close();
                 socket = null;
             }
 		}
 
 		public void Update()
 		{
+			if (connectResult != null && connectResult.IsCompleted)
+			{
+				var async = connectResult;
+				connectResult = null;
+				OnConnected(async);
+			}
 			if (!isConnected) return;
 			ReceiveSocket();
             for (int i = 0; i < PACK_MAX; i++)
@@ -358,6 +366,11 @@ namespace ALRIRIO
 					{
 						socket.Close();
 					}
+				}
+				// Closed also when Shutdown or the peer has already left it disconnected.
+				if (socket != null)
+				{
+					socket.Close();
 				}
 				socket = null;
 				isConnected = false;
