@@ -68,9 +68,10 @@ public class HttpUtil
         // response arrives.
         var request = (HttpWebRequest) WebRequest.Create(url);
         request.Method = "GET";
+        WebResponse webResponse = null;
         try
         {
-            var webResponse = request.GetResponse();
+            webResponse = request.GetResponse();
             var webStream = webResponse.GetResponseStream();
             var responseReader = new StreamReader(webStream, Encoding.UTF8);
             var reslutStr = responseReader.ReadToEnd();
@@ -80,6 +81,7 @@ public class HttpUtil
         }
         catch (Exception)
         {
+            if (webResponse != null) webResponse.Close();
             if (action != null) action(false, null);
         }
     }
@@ -110,16 +112,16 @@ public class HttpUtil
         request.ContentType = "application/x-www-form-urlencoded";
         request.ContentLength = bytes.Length;
 
-        // The body is written outside the try, so a failure to connect here throws to the caller
-        // instead of calling action(false, null).
-        using (var reqStream = request.GetRequestStream())
-        {
-            reqStream.Write(bytes, 0, bytes.Length);
-        }
-
+        // A failure to connect while the body is written calls action(false, null) as well.
+        WebResponse response = null;
         try
         {
-            var response = request.GetResponse();
+            using (var reqStream = request.GetRequestStream())
+            {
+                reqStream.Write(bytes, 0, bytes.Length);
+            }
+
+            response = request.GetResponse();
             var result = response.GetResponseStream();
             var stream = new MemoryStream();
             var buffer = new byte[1024];
@@ -134,6 +136,7 @@ public class HttpUtil
         }
         catch (Exception e)
         {
+            if (response != null) response.Close();
             Log.Debug("HTTP POST ERROR!!!\n" + e);
             if (action != null) action(false, null);
         }
@@ -186,14 +189,14 @@ public class HttpUtil
             state.FileStream = new FileStream(state.SavePath, FileMode.Create);
             state.Callback = Callback;
             state.immediateDispose = immediateDispose;
+            allDone.Reset();
             var asyncResult = webRequest.BeginGetResponse(ResponseCallback, state);
             // If the response has not begun within DefaultTimeout (3000 ms), TimeoutCallback
-            // deletes the partial file and reports failure; a response that arrives later can
-            // still fire the callback with success, so callers may see both results.
+            // cancels the request, deletes the file and reports failure.
             ThreadPool.RegisterWaitForSingleObject(
                 asyncResult.AsyncWaitHandle, TimeoutCallback, state, DefaultTimeout, true);
             // Blocks the caller until ResponseCallback signals that the response has begun or failed;
-            // the event is never reset here, so after the first download later calls do not block at all.
+            // the event is reset above for each call.
             allDone.WaitOne();
         }
         catch (Exception)
@@ -207,6 +210,12 @@ public class HttpUtil
         if (timedOut)
         {
             var rs = state as RequestState;
+            if (rs != null)
+            {
+                // A late response can no longer write the file or report success.
+                rs.Request.Abort();
+                rs.FileStream.Close();
+            }
             if (rs != null && rs.Callback != null)
             {
                 if (File.Exists(rs.SavePath))
@@ -235,11 +244,14 @@ public class HttpUtil
             // the end of the stream.
             responseStream.BeginRead(rs.BufferRead, 0, rs.BufferRead.Length, ReadCallback, rs);
         }
-        catch (Exception)
+        catch (Exception e)
         {
             // Set on the failure path too, so Download never waits on a failed request.
             allDone.Set();
-            if (rs.Callback != null)
+            rs.FileStream.Close();
+            // A request TimeoutCallback cancelled has been reported there.
+            var cancelled = e is WebException && ((WebException) e).Status == WebExceptionStatus.RequestCanceled;
+            if (rs.Callback != null && !cancelled)
             {
                 if (File.Exists(rs.SavePath))
                 {
@@ -255,16 +267,28 @@ public class HttpUtil
     private static void ReadCallback(IAsyncResult asyncResult)
     {
         var rs = (RequestState) asyncResult.AsyncState;
-        var read = rs.ResponseStream.EndRead(asyncResult);
-        if (read > 0)
+        int read;
+        try
         {
-            rs.FileStream.Write(rs.BufferRead, 0, read);
-            rs.ResponseStream.BeginRead(rs.BufferRead, 0, rs.BufferRead.Length, ReadCallback, rs);
+            read = rs.ResponseStream.EndRead(asyncResult);
+            if (read > 0)
+            {
+                rs.FileStream.Write(rs.BufferRead, 0, read);
+                rs.ResponseStream.BeginRead(rs.BufferRead, 0, rs.BufferRead.Length, ReadCallback, rs);
+            }
         }
-        else
+        catch (Exception)
         {
-            // Only the end-of-stream path closes the response and file; an exception in EndRead or
-            // Write leaves both open and no callback is raised.
+            // A dropped connection or a failed write closes both and reports failure, as a failed
+            // response does.
+            rs.Response.Close();
+            rs.FileStream.Close();
+            File.Delete(rs.SavePath);
+            if (rs.Callback != null) rs.Callback(false, null);
+            return;
+        }
+        if (read <= 0)
+        {
             rs.Response.Close();
             rs.FileStream.Close();
             if (rs.immediateDispose)

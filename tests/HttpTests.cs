@@ -1,5 +1,10 @@
+using System.Collections.Generic;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using Xunit;
 
 public class HttpTests
@@ -63,5 +68,35 @@ public class HttpTests
             Assert.True(ok);
             Assert.Equal("package content", File.ReadAllText(save));
         }
+    }
+
+    [Fact]
+    public void DownloadsThatTimeOutOrBreakOffFailOnceAndLeaveNoFile()
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        string url = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/pack.bin";
+        string save = Path.Combine(GameHost.Work, "broken.bin");
+        var results = new List<bool>();
+
+        var silent = listener.AcceptSocketAsync();
+        Task.Run(() => HttpUtil.Download(url, save, (ok, state) => { lock (results) results.Add(ok); }));
+        Assert.True(SpinWait.SpinUntil(() => { lock (results) return results.Count > 0; }, 10000));
+        silent.Result.Send(Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 4\r\n\r\nlate"));
+        Thread.Sleep(500);
+        lock (results) Assert.Equal(new[] { false }, results);
+        Assert.False(File.Exists(save));
+        silent.Result.Close();
+
+        results.Clear();
+        var broken = listener.AcceptSocketAsync();
+        Task.Run(() => HttpUtil.Download(url, save, (ok, state) => { lock (results) results.Add(ok); }));
+        broken.Result.Send(Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 1000\r\n\r\n0123456789"));
+        Thread.Sleep(200);
+        broken.Result.Close();
+        Assert.True(SpinWait.SpinUntil(() => { lock (results) return results.Count > 0; }, 10000));
+        lock (results) Assert.Equal(new[] { false }, results);
+        Assert.False(File.Exists(save));
+        listener.Stop();
     }
 }
