@@ -30,10 +30,10 @@ public class Entrance : MonoBehaviour
         BuglyAgent.InitWithAppId("YOUR_BUGLY_APP_ID");
         BuglyAgent.EnableExceptionHandler();
 
+        float time = Time.realtimeSinceStartup;
         Singleton<UIManager>.Instance.Init();
 
         // 初始化AB资源管理器
-        float time = Time.realtimeSinceStartup;
         SingletonMono<ResourceManager>.Instance.Init();
 
         // 初始化LUA环境
@@ -55,8 +55,8 @@ public class Entrance : MonoBehaviour
         ");
 
         float time4 = Time.realtimeSinceStartup;
-        Log.Debug("耗时分析,Lua代码加载耗时: {0}ms", (time3 - time2) * 1000);
-        Log.Debug("耗时分析,UI管理器初始化耗时: {0}ms", (time2 - time1) * 1000);
+        Log.Debug("耗时分析,Lua代码加载耗时: {0}ms", (time4 - time2) * 1000);
+        Log.Debug("耗时分析,UI管理器初始化耗时: {0}ms", (time1 - time) * 1000);
 
         // 游戏进程不被销毁
         DontDestroyOnLoad(this.gameObject);

@@ -218,7 +218,7 @@ public class ObjectUtil
     /// Walks up from parent to the first ancestor whose name contains "Panel", then copies the
     /// Canvas sorting layer and order from that same transform onto every Renderer, Canvas and
     /// SortingGroup below parent, including inactive ones. Nothing changes when no such ancestor
-    /// exists.
+    /// exists or it has no Canvas.
     /// </summary>
     public static void SetRendererLayer(Transform parent, int sortOrderIncrease = 1)
     {
@@ -240,7 +240,7 @@ public class ObjectUtil
                 trans = trans.parent;
             }
         }
-        if (!seach || trans == null)
+        if (!seach || trans == null || findCanvas == null)
             return;
 
         string sortingLayerName = findCanvas.sortingLayerName; ;
@@ -289,7 +289,7 @@ public class ObjectUtil
                 trans = trans.parent;
             }
         }
-        if (!seach || trans == null)
+        if (!seach || trans == null || findCanvas == null)
             return;
 
         string sortingLayerName = findCanvas.sortingLayerName;

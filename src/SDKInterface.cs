@@ -280,6 +280,7 @@ public class SDKInterface : MonoBehaviour
         tex.Apply();
         // Encode texture into PNG
         byte[] bytes = tex.EncodeToPNG();
+        Destroy(tex);
 
         string dir = Path.GetDirectoryName(path);
         if (!string.IsNullOrEmpty(dir) && !Directory.Exists(dir))

@@ -179,7 +179,7 @@ public class UIButton : UIBase, IPointerClickHandler, IPointerDownHandler, IPoin
 	{
 		if (defaultTweener != null)
 		{
-			defaultTweener.PlayForward();
+			defaultTweener.PlayBackwards();
 		}
 	}
 
@@ -272,10 +272,14 @@ public class UIButton : UIBase, IPointerClickHandler, IPointerDownHandler, IPoin
 	}
 
 	/// <summary>
-	/// All listeners are dropped when the button is destroyed.
+	/// All listeners and the press tween are dropped when the button is destroyed.
 	/// </summary>
 	private void OnDestroy()
 	{
 		this.Reset();
+		if (defaultTweener != null)
+		{
+			defaultTweener.Kill();
+		}
 	}
 }

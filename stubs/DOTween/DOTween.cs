@@ -24,6 +24,7 @@ namespace DG.Tweening
         public Tweener PlayBackwards() { backwards = true; playing = true; return this; }
         public Tweener SetAutoKill(bool autoKillOnCompletion) { autoKill = autoKillOnCompletion; return this; }
         public Tweener OnComplete(TweenCallback action) { onComplete = action; return this; }
+        public void Kill() { killed = true; }
     }
 
     public static class ShortcutExtensions
