@@ -25,6 +25,11 @@ public class LuaTests
         }
         finally { File.Delete(downloaded); }
         Assert.Null(QFramework.LuaLoader.loader(ref downloaded));
+
+        string plain = Path.Combine(Application.persistentDataPath, "Bundles", "scripts", "Plain.lua.txt");
+        File.WriteAllText(plain, "return { from = 'downloaded plain' }");
+        try { Assert.Equal("downloaded plain", GameHost.Lua("return require('Plain').from")[0]); }
+        finally { File.Delete(plain); }
     }
 
     [Fact]
