@@ -2,7 +2,7 @@ namespace ALRIRIO
 {
 	using System;
 	using System.Collections.Generic;
-	using SocketObject = System.Net.Sockets.Socket;
+	using System.Net.Sockets;
 
 	[XLua.LuaCallCSharp]
 	[XLua.Hotfix]
@@ -16,7 +16,7 @@ namespace ALRIRIO
 		public string name;
 		public string server;
 		public int port;
-		public SocketObject socket;
+		public Socket socket;
 		private StreamBuffer receiveStreamBuffer;
 		private int bufferCurLen;
 		private Queue<Message> msgList = new Queue<Message>();
@@ -49,7 +49,7 @@ namespace ALRIRIO
 			if (socket == null)
 			{
                 Log.DebugAlways("连接初始化: isIpv4:" + Global.phoneInfo.isIpv4);
-                socket = new SocketObject(Global.phoneInfo.isIpv4 ? System.Net.Sockets.AddressFamily.InterNetwork : System.Net.Sockets.AddressFamily.InterNetworkV6, System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
+                socket = new Socket(Global.phoneInfo.isIpv4 ? System.Net.Sockets.AddressFamily.InterNetwork : System.Net.Sockets.AddressFamily.InterNetworkV6, System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
 			}
 
 			if (socket.Connected)
@@ -128,7 +128,7 @@ namespace ALRIRIO
             }
             else
             {
-                var async = (SocketObject)asyncConnect.AsyncState;
+                var async = (Socket)asyncConnect.AsyncState;
                 connected = async != null && async.Connected; 
             }
 
