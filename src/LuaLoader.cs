@@ -20,9 +20,8 @@ public class LuaLoader {
     /// </summary>
     public static void Init() {
         string path = ResourceUtil.GetFileUrl(LUA_ASSETBUNDLE);
-        // Offset 4 starts reading the bundle 4 bytes into the file, and crc 0 turns off the CRC
-        // check.
-        luaAB = AssetBundle.LoadFromFile(path, 0, 4);
+        // The bundle starts BUNDLE_OFFSET bytes into the file, and crc 0 turns off the CRC check.
+        luaAB = AssetBundle.LoadFromFile(path, 0, ResourceManager.BUNDLE_OFFSET);
     }
 
     /// <summary>

@@ -84,6 +84,6 @@ public class ToastItem : MonoBehaviour
     private void ClearItem()
     {
         Singleton<ToastManager>.Instance.ClearItem(this);
-        SingletonMono<ObjectPoolManager>.Instance.Push("ToastTransparentPool", gameObject);
+        SingletonMono<ObjectPoolManager>.Instance.Push(ToastManager.TOAST_POOL, gameObject);
     }
 }
