@@ -31,9 +31,9 @@ public class AssetAsyncLoader : BaseAssetAsyncLoader
         return pool.Count > 0 ? pool.Dequeue() : new AssetAsyncLoader(++sequence);
     }
 
-    public static void Recycle(AssetAsyncLoader creater)
+    public static void Recycle(AssetAsyncLoader loader)
     {
-        pool.Enqueue(creater);
+        pool.Enqueue(loader);
     }
 
     #endregion

@@ -25,16 +25,16 @@ public class EffectManager : SingletonMono<EffectManager>
         return PlayEffectAsync(url, parent, parent.position, Quaternion.identity, duration, completeCallback,sortOrderIncrease,loadedCallback);
     }
 
-    public Transform PlayEffect(string url, Vector3 position, Quaternion ratation, float duration, Action callback = null, int sortOrderIncrease = 1,Action loadedCallback = null)
+    public Transform PlayEffect(string url, Vector3 position, Quaternion rotation, float duration, Action callback = null, int sortOrderIncrease = 1,Action loadedCallback = null)
     {
-        return PlayEffectAsync(url, null, position, ratation, duration, callback, sortOrderIncrease,loadedCallback);
+        return PlayEffectAsync(url, null, position, rotation, duration, callback, sortOrderIncrease,loadedCallback);
     }
 
-    public void StopEffect(Transform partilceTrans)
+    public void StopEffect(Transform particleTrans)
     {
-        if (partilceTrans != null && partilceTrans.gameObject.name == ROOT_NAME)
+        if (particleTrans != null && particleTrans.gameObject.name == ROOT_NAME)
         {
-            var effectItem = partilceTrans.GetComponentInChildren<EffectItem>();
+            var effectItem = particleTrans.GetComponentInChildren<EffectItem>();
             if (effectItem != null)
             {
                 effectItem.StopEffect();
@@ -42,7 +42,7 @@ public class EffectManager : SingletonMono<EffectManager>
             else
             {
                 // Still loading: the root is hidden now and goes back to the pool when the load completes.
-                partilceTrans.gameObject.SetActive(false);
+                particleTrans.gameObject.SetActive(false);
             }
         }
     }

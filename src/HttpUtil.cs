@@ -74,10 +74,10 @@ public class HttpUtil
             webResponse = request.GetResponse();
             var webStream = webResponse.GetResponseStream();
             var responseReader = new StreamReader(webStream, Encoding.UTF8);
-            var reslutStr = responseReader.ReadToEnd();
+            var resultStr = responseReader.ReadToEnd();
             responseReader.Close();
             webStream.Close();
-            if (action != null) action(true, reslutStr);
+            if (action != null) action(true, resultStr);
         }
         catch (Exception)
         {
@@ -128,11 +128,11 @@ public class HttpUtil
             int i;
             while ((i = result.Read(buffer, 0, 1024)) > 0) stream.Write(buffer, 0, i);
             buffer = stream.ToArray();
-            var reslutStr = Encoding.UTF8.GetString(buffer);
+            var resultStr = Encoding.UTF8.GetString(buffer);
             stream.Dispose();
             result.Close();
-            if (action != null) action(true, reslutStr);
-            Log.Debug("HTTP POST Response : " + reslutStr);
+            if (action != null) action(true, resultStr);
+            Log.Debug("HTTP POST Response : " + resultStr);
         }
         catch (Exception e)
         {

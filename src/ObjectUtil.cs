@@ -222,41 +222,41 @@ public class ObjectUtil
     /// </summary>
     public static void SetRendererLayer(Transform parent, int sortOrderIncrease = 1)
     {
-        bool seach = false;
+        bool found = false;
         Transform trans = parent;
         Canvas findCanvas = null;
 
-        while (!seach && trans != null)
+        while (!found && trans != null)
         {
             // Only the Canvas of the final transform is used. The loop overwrites this on each
             // step.
             findCanvas = trans.GetComponent<Canvas>();
             if (trans.name.IndexOf("Panel") != -1)
             {
-                seach = true;
+                found = true;
             }
             else
             {
                 trans = trans.parent;
             }
         }
-        if (!seach || trans == null || findCanvas == null)
+        if (!found || trans == null || findCanvas == null)
             return;
 
         string sortingLayerName = findCanvas.sortingLayerName; ;
         int index = findCanvas.sortingOrder;
 
-        Renderer[] renders = parent.GetComponentsInChildren<Renderer>(true);
-        for (int i = renders.Length - 1; i >= 0; i--)
+        Renderer[] renderers = parent.GetComponentsInChildren<Renderer>(true);
+        for (int i = renderers.Length - 1; i >= 0; i--)
         {
-            renders[i].sortingLayerName = sortingLayerName;
-            renders[i].sortingOrder = index + sortOrderIncrease;
+            renderers[i].sortingLayerName = sortingLayerName;
+            renderers[i].sortingOrder = index + sortOrderIncrease;
         }
-        Canvas[] canvass = parent.GetComponentsInChildren<Canvas>(true);
-        for (int i = canvass.Length - 1; i >= 0; i--)
+        Canvas[] canvases = parent.GetComponentsInChildren<Canvas>(true);
+        for (int i = canvases.Length - 1; i >= 0; i--)
         {
-            canvass[i].sortingLayerName = sortingLayerName;
-            canvass[i].sortingOrder = index + sortOrderIncrease;
+            canvases[i].sortingLayerName = sortingLayerName;
+            canvases[i].sortingOrder = index + sortOrderIncrease;
         }
         UnityEngine.Rendering.SortingGroup[] sortingGroups = parent.GetComponentsInChildren<UnityEngine.Rendering.SortingGroup>(true);
         for (int i = sortingGroups.Length - 1; i >= 0; i--)
@@ -273,51 +273,51 @@ public class ObjectUtil
     /// </summary>
     public static void SetRendererLayer2(Transform parent, int sortOrderIncrease = 1)
     {
-        bool seach = false;
+        bool found = false;
         Transform trans = parent;
         Canvas findCanvas = null;
 
-        while (!seach && trans != null)
+        while (!found && trans != null)
         {
             findCanvas = trans.GetComponent<Canvas>();
             if (trans.name.IndexOf("Panel") != -1)
             {
-                seach = true;
+                found = true;
             }
             else
             {
                 trans = trans.parent;
             }
         }
-        if (!seach || trans == null || findCanvas == null)
+        if (!found || trans == null || findCanvas == null)
             return;
 
         string sortingLayerName = findCanvas.sortingLayerName;
         int index = findCanvas.sortingOrder;
 
-        Renderer[] renders = parent.GetComponentsInChildren<Renderer>(true);
+        Renderer[] renderers = parent.GetComponentsInChildren<Renderer>(true);
         int instID = 0;
-        for (int i = renders.Length - 1; i >= 0; i--)
+        for (int i = renderers.Length - 1; i >= 0; i--)
         {
-            renders[i].sortingLayerName = sortingLayerName;
+            renderers[i].sortingLayerName = sortingLayerName;
             // Zero or negative orders are remembered as no offset, so they too stay at index + increase.
-            instID = renders[i].GetInstanceID();
+            instID = renderers[i].GetInstanceID();
             if (!instOrderDict.ContainsKey(instID))
             {
-                instOrderDict.Add(instID, Math.Max(renders[i].sortingOrder, 0));
+                instOrderDict.Add(instID, Math.Max(renderers[i].sortingOrder, 0));
             }
-            renders[i].sortingOrder = index + instOrderDict[instID] + sortOrderIncrease;
+            renderers[i].sortingOrder = index + instOrderDict[instID] + sortOrderIncrease;
         }
-        Canvas[] canvass = parent.GetComponentsInChildren<Canvas>(true);
-        for (int i = canvass.Length - 1; i >= 0; i--)
+        Canvas[] canvases = parent.GetComponentsInChildren<Canvas>(true);
+        for (int i = canvases.Length - 1; i >= 0; i--)
         {
-            canvass[i].sortingLayerName = sortingLayerName;
-            instID = canvass[i].GetInstanceID();
+            canvases[i].sortingLayerName = sortingLayerName;
+            instID = canvases[i].GetInstanceID();
             if (!instOrderDict.ContainsKey(instID))
             {
-                instOrderDict.Add(instID, Math.Max(canvass[i].sortingOrder, 0));
+                instOrderDict.Add(instID, Math.Max(canvases[i].sortingOrder, 0));
             }
-            canvass[i].sortingOrder = index + instOrderDict[instID] + sortOrderIncrease;
+            canvases[i].sortingOrder = index + instOrderDict[instID] + sortOrderIncrease;
         }
         UnityEngine.Rendering.SortingGroup[] sortingGroups = parent.GetComponentsInChildren<UnityEngine.Rendering.SortingGroup>(true);
         for (int i = sortingGroups.Length - 1; i >= 0; i--)
