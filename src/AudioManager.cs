@@ -467,9 +467,9 @@ public class AudioManager : SingletonMono<AudioManager>
     /// </summary>
     public void Dispose()
     {
-        foreach (var a in mAudioCacheDic)
+        foreach (var pair in mAudioCacheDic)
         {
-            Resources.UnloadAsset(a.Value as UnityEngine.Object);
+            Resources.UnloadAsset(pair.Value as UnityEngine.Object);
         }
         mAudioCacheDic.Clear();
     }

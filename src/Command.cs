@@ -69,9 +69,9 @@ public class Command : SingletonMono<Command>
 
     private IEnumerator WaitLoadScene(string sceneName, System.Action callback)
     {
-        AsyncOperation sh = SceneManager.LoadSceneAsync(sceneName);
+        AsyncOperation operation = SceneManager.LoadSceneAsync(sceneName);
         // Polls once per frame and runs the callback only after the load has finished.
-        while (!sh.isDone)
+        while (!operation.isDone)
             yield return null;
 
         callback();

@@ -54,17 +54,17 @@ public class EffectManager : SingletonMono<EffectManager>
     /// <param name="trans"></param>
     public void PlayAllAnimation(Transform trans)
     {
-        UnityEngine.Animator[] animations = trans.gameObject.GetComponentsInChildren<UnityEngine.Animator>(true);
-        if (animations != null && animations.Length > 0)
+        UnityEngine.Animator[] animators = trans.gameObject.GetComponentsInChildren<UnityEngine.Animator>(true);
+        if (animators != null && animators.Length > 0)
         {
-            for (int i = animations.Length - 1; i >= 0; i--)
+            for (int i = animators.Length - 1; i >= 0; i--)
             {
-                if (animations[i].runtimeAnimatorController != null)
+                if (animators[i].runtimeAnimatorController != null)
                 {
-                    if (animations[i].runtimeAnimatorController.animationClips.Length > 0)
+                    if (animators[i].runtimeAnimatorController.animationClips.Length > 0)
                     {
-                        string defaultAni = animations[i].runtimeAnimatorController.animationClips[0].name;
-                        animations[i].Play(defaultAni, -1, 0f);
+                        string defaultAni = animators[i].runtimeAnimatorController.animationClips[0].name;
+                        animators[i].Play(defaultAni, -1, 0f);
                     }
                 }
             }

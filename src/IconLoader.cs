@@ -80,8 +80,8 @@ public class IconLoader {
     }
 
     public static void Destory() {
-        foreach (var ass in abDict) {
-            ass.Value.Unload(true);
+        foreach (var pair in abDict) {
+            pair.Value.Unload(true);
         }
         abDict.Clear();
         foreach (var res in spriteCache) {

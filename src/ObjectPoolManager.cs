@@ -17,7 +17,7 @@ public class ObjectPoolManager : SingletonMono<ObjectPoolManager>
     /// <summary>
     /// A duplicate name or a null prefab is only logged; any existing pool is left unchanged.
     /// </summary>
-    public void CreatePool(string poolName, GameObject prefabs, Type type = null)
+    public void CreatePool(string poolName, GameObject prefab, Type type = null)
     {
         if (mObjectPools.ContainsKey(poolName))
         {
@@ -25,7 +25,7 @@ public class ObjectPoolManager : SingletonMono<ObjectPoolManager>
             return;
         }
 
-        if (prefabs == null)
+        if (prefab == null)
         {
             Log.Debug("prefab不能为空");
             return;
@@ -38,13 +38,13 @@ public class ObjectPoolManager : SingletonMono<ObjectPoolManager>
         poolRoot.transform.position = Vector3.zero;
         poolRoot.transform.rotation = Quaternion.identity;
         poolRoot.transform.SetParent(transform);
-        prefabs.transform.SetParent(poolRoot.transform);
-        prefabs.transform.position = Vector3.one * -1000;
+        prefab.transform.SetParent(poolRoot.transform);
+        prefab.transform.position = Vector3.one * -1000;
 
-        var pool = new ObjectPool<GameObject>(poolName, poolRoot, prefabs, typeof(PoolGameObject));
+        var pool = new ObjectPool<GameObject>(poolName, poolRoot, prefab, typeof(PoolGameObject));
         mObjectPools.Add(poolName, pool);
         //入池
-        Push(poolName, prefabs);
+        Push(poolName, prefab);
     }
 
     public bool IsExistPool(string poolName)

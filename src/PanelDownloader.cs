@@ -55,11 +55,11 @@ public class PanelDownloader
 		//检查下载队列，如果队列有资源在下载，将当前资源插入队列。如果队列没有资源在下载，直接开始下载
 		if (_lastDownPanel != null) //还有其他的在下载，将当前资源入队列
 		{
-			NeedDownloadStruct ne = new NeedDownloadStruct();
-			ne.downloadRes = downloadRes;
-			ne.panelName = panelName;
-			ne.panelData = param;
-			_waitingPanelList.Add(ne);
+			NeedDownloadStruct entry = new NeedDownloadStruct();
+			entry.downloadRes = downloadRes;
+			entry.panelName = panelName;
+			entry.panelData = param;
+			_waitingPanelList.Add(entry);
 		}
 		else //队列没有资源在下载，可以直接开始下载
 		{
@@ -142,13 +142,13 @@ public class PanelDownloader
 		//如果有资源在队列，下载队列中的资源
 		if (_waitingPanelList.Count > 0)
 		{
-			var ne = _waitingPanelList[0];
-			_lastDownPanel = ne.panelName;
-			DownloadPanel(ne.downloadRes, 0, _lastDownPanel, ne.panelData);
+			var entry = _waitingPanelList[0];
+			_lastDownPanel = entry.panelName;
+			DownloadPanel(entry.downloadRes, 0, _lastDownPanel, entry.panelData);
 			// The entry is removed after DownloadPanel has already been called with its fields, so
 			// the queue head stays valid during that call.
 			_waitingPanelList.RemoveAt(0);
-			ne = null;
+			entry = null;
 		}
 		//如果队列没有资源，下载完成
 		else

@@ -55,8 +55,8 @@ public class ResourceUtil
     public static string GetStreamingAssetsDataPath(string assetPath = null, bool isAb = true, bool isAsync = false)
     {
         var resPath = UnityEngine.Application.streamingAssetsPath;
-        var colon = (isAsync ? "file://" : string.Empty);
-        colon = string.Empty; // 不知道为什么加不加"file://"会出问题, 先禁止(文件路径能生效，但最后加载, Android打出来的Apk内空有个file:/)
+        var scheme = (isAsync ? "file://" : string.Empty);
+        scheme = string.Empty; // 不知道为什么加不加"file://"会出问题, 先禁止(文件路径能生效，但最后加载, Android打出来的Apk内空有个file:/)
         if (isAb)
         {
             resPath = Path.Combine(resPath, "Bundles");
@@ -69,14 +69,14 @@ public class ResourceUtil
             }
             resPath = Path.Combine(resPath, assetPath);
         }
-        resPath = colon + resPath;
+        resPath = scheme + resPath;
         resPath = IOUtil.Separator(resPath);
         return resPath;
     }
 
     public static string GetPersistentDataPath(string assetPath = null, bool isAb = true, bool isAsyncRead = false)
     {
-        var colon = (isAsyncRead ? "file://" : string.Empty);
+        var scheme = (isAsyncRead ? "file://" : string.Empty);
         var resPath = UnityEngine.Application.persistentDataPath;
         if (isAb)
         {
@@ -90,7 +90,7 @@ public class ResourceUtil
             }
             resPath = Path.Combine(resPath, assetPath);
         }
-        resPath = colon + resPath;
+        resPath = scheme + resPath;
         resPath = IOUtil.Separator(resPath);
         return resPath;
     }
@@ -223,15 +223,15 @@ public class ResourceUtil
                 }
             }
 
-            Assembly[] assList = AppDomain.CurrentDomain.GetAssemblies();
-            for (int i = 0; i < assList.Length; i++)
+            Assembly[] assemblies = AppDomain.CurrentDomain.GetAssemblies();
+            for (int i = 0; i < assemblies.Length; i++)
             {
-                var assItem = assList[i];
-                if (assItem.GetName().Name == "UnityEditor")
+                var assembly = assemblies[i];
+                if (assembly.GetName().Name == "UnityEditor")
                 {
-                    var type = assItem.GetType("UnityEditor.EditorUserBuildSettings");
-                    var pro_activeBuildTarget = type.GetProperty("activeBuildTarget");
-                    var result = pro_activeBuildTarget.GetGetMethod().Invoke(null, null).ToString();
+                    var type = assembly.GetType("UnityEditor.EditorUserBuildSettings");
+                    var activeBuildTarget = type.GetProperty("activeBuildTarget");
+                    var result = activeBuildTarget.GetGetMethod().Invoke(null, null).ToString();
                     _unityEditorEditorUserBuildSettingsActiveBuildTarget = result;
                     return result;
                 }

@@ -13,9 +13,9 @@ public class ScreenConsole : MonoBehaviour
 
     public static void Record()
     {
-        Transform ft = Singleton<UIManager>.Instance.root.Find("FPS");
-        ft.gameObject.SetActive(true);
-        ft.GetOrAddComponent<ScreenConsole>();
+        Transform fpsTrans = Singleton<UIManager>.Instance.root.Find("FPS");
+        fpsTrans.gameObject.SetActive(true);
+        fpsTrans.GetOrAddComponent<ScreenConsole>();
     }
 
     void Start()

@@ -252,14 +252,14 @@ public class TimeManager : SingletonMono<TimeManager>
     /// <summary>
     /// Scans the invocation list so that one callback is never subscribed twice.
     /// </summary>
-    private bool HasEvent(CallBack type, CallBack callback)
+    private bool HasEvent(CallBack callbacks, CallBack callback)
     {
-        if (type != null)
+        if (callbacks != null)
         {
-            var ds = type.GetInvocationList();
-            for (int i = ds.Length - 1; i >= 0; i--)
+            var delegates = callbacks.GetInvocationList();
+            for (int i = delegates.Length - 1; i >= 0; i--)
             {
-                if (ds[i] == callback)
+                if (delegates[i] == callback)
                 {
                     return true;
                 }
@@ -303,12 +303,12 @@ public class TimeManager : SingletonMono<TimeManager>
         // Whole ms are passed on and the fraction is carried to the next call. For example, 0.0169 s
         // becomes 16 ms and 0.9 ms is kept.
         float ms = tick * 1000 + _LeftMs;
-        int leftms = (int)ms;
-        _LeftMs = ms - leftms;
+        int wholeMs = (int)ms;
+        _LeftMs = ms - wholeMs;
         for(int i = 0; i < _TimerList.Count; i++)
         {
             TimerObject timerObj = _TimerList[i];
-            if (timerObj.UpdateTick(leftms))
+            if (timerObj.UpdateTick(wholeMs))
             {
                 // Finished timers are collected here and removed after the loop, because removing
                 // during the loop would skip entries.

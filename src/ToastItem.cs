@@ -14,7 +14,7 @@ public class ToastItem : MonoBehaviour
     /// <summary>
     /// Shared by every toast; both fields are rewritten before each use.
     /// </summary>
-    static Vector2 v = Vector2.zero;
+    static Vector2 size = Vector2.zero;
 
     /// <summary>
     /// 初始化Toast
@@ -27,9 +27,9 @@ public class ToastItem : MonoBehaviour
         //显示内容设置
         richTxt.text = content;
         //调整文本框和背景框大小
-        v.x = richTxt.preferredWidth + 10;
-        v.y = richTxt.preferredHeight + 10;
-        image.rectTransform.sizeDelta = v;
+        size.x = richTxt.preferredWidth + 10;
+        size.y = richTxt.preferredHeight + 10;
+        image.rectTransform.sizeDelta = size;
         // Pooled items may have been faded to zero alpha; resetting both colors makes a reused
         // toast visible again.
         image.color = imageColor;

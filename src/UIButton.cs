@@ -74,11 +74,11 @@ public class UIButton : UIBase, IPointerClickHandler, IPointerDownHandler, IPoin
 		}
 	}
 
-	private bool HasEventListener(UIButtonEventListener type, UIButtonEventListener listener)
+	private bool HasEventListener(UIButtonEventListener listeners, UIButtonEventListener listener)
 	{
-		if (type != null)
+		if (listeners != null)
 		{
-			foreach (var dlg in type.GetInvocationList())
+			foreach (var dlg in listeners.GetInvocationList())
 			{
 				if (dlg == (Delegate) listener)
 					return true;
@@ -115,10 +115,10 @@ public class UIButton : UIBase, IPointerClickHandler, IPointerDownHandler, IPoin
 	{
 		// The button scales to 0.9 over 0.2 seconds. Auto-kill is off and the tween starts paused,
 		// so one tweener can be replayed forward on press and backward on release.
-		Tweener _tweener = transform.DOScale(new Vector3(0.9f, 0.9f, 1), 0.2f);
-		_tweener.SetAutoKill(false);
-		_tweener.Pause();
-		return _tweener;
+		Tweener tweener = transform.DOScale(new Vector3(0.9f, 0.9f, 1), 0.2f);
+		tweener.SetAutoKill(false);
+		tweener.Pause();
+		return tweener;
 	}
 
 	public virtual void OnPointerClick(PointerEventData eventData)

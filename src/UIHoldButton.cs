@@ -18,11 +18,11 @@ public class UIHoldButton : UIBase, IPointerDownHandler, IPointerUpHandler, IPoi
 		onHold -= listener;
 	}
 
-	private bool HasEventListener(UIButtonEventListener type, UIButtonEventListener listener)
+	private bool HasEventListener(UIButtonEventListener listeners, UIButtonEventListener listener)
 	{
-		if (type != null)
+		if (listeners != null)
 		{
-			foreach (var dlg in type.GetInvocationList())
+			foreach (var dlg in listeners.GetInvocationList())
 			{
 				if (dlg == (System.Delegate) listener)
 					return true;

@@ -125,14 +125,14 @@ public class UIManager : Singleton<UIManager>
 
     /// <summary>加载UI资源完成 </summary>
     /// <param name="customParam"></param>
-    private void OnLoaded(object SKIN, object customParam = null)
+    private void OnLoaded(object skin, object customParam = null)
     {
 
         object[] paramsArray = customParam as object[];
         string panelName = paramsArray[0] as string;
         object param = paramsArray[1];
 
-        if (SKIN == null)
+        if (skin == null)
         {
             Log.Error("皮肤加载异常：" + panelName);
             return;
@@ -162,7 +162,7 @@ public class UIManager : Singleton<UIManager>
             parentTrans = parentPanel.transform;
         }
 
-        GameObject panelObj = ObjectUtil.CreateGameObject(SKIN as GameObject, parentTrans, panelName);
+        GameObject panelObj = ObjectUtil.CreateGameObject(skin as GameObject, parentTrans, panelName);
         this.AttachPanel(panelObj, panelName, param);
     }
 

@@ -263,18 +263,18 @@ public class UIPanel : UIBase
     /// </summary>
     public virtual void ShowSubpanel(string subpanelName, object param = null)
     {
-        var go = transform.Find(subpanelName);
+        var child = transform.Find(subpanelName);
         // If the child is not in the hierarchy, the prefab is loaded in the background and this
         // method is called again from the load callback.
-        if (go == null)
+        if (child == null)
         {
             string path = Singleton<UIManager>.Instance.GetPanelPath(subpanelName);
             SingletonMono<ResourceManager>.Instance.LoadAssetAsync(path, LoadAsyncCompleteAndShowPanel, new object[] { subpanelName, param });
             return;
         }
-        else if (!go.gameObject.activeSelf)
+        else if (!child.gameObject.activeSelf)
         {
-            go.gameObject.SetActive(true);
+            child.gameObject.SetActive(true);
         }
 
         UIPanel subpanel = null;
@@ -289,7 +289,7 @@ public class UIPanel : UIBase
         }
         if(subpanel==null)
         {
-            subpanel = go.GetOrAddComponent<UIPanel>();
+            subpanel = child.GetOrAddComponent<UIPanel>();
             subpanels.Add(subpanel);
         }
         // If the child's script is not ready yet, the parent, data and sorting order are stored
