@@ -42,14 +42,14 @@ public class AudioManager : SingletonMono<AudioManager>
     public void Init()
     {
         mAudioCacheDic = new Dictionary<string, object>();
-        audioSrcA = gameObject.AddComponent(typeof(AudioSource)) as AudioSource;
-        audioSrcB = gameObject.AddComponent(typeof(AudioSource)) as AudioSource;
-        audioSrcC = gameObject.AddComponent(typeof(AudioSource)) as AudioSource;
-        audioSrcD = gameObject.AddComponent(typeof(AudioSource)) as AudioSource;
+        audioSrcA = gameObject.AddComponent<AudioSource>();
+        audioSrcB = gameObject.AddComponent<AudioSource>();
+        audioSrcC = gameObject.AddComponent<AudioSource>();
+        audioSrcD = gameObject.AddComponent<AudioSource>();
         curAudioSource = audioSrcA;
 
-        bgAudioSource = gameObject.AddComponent(typeof(AudioSource)) as AudioSource;
-        bg2AudioSource = gameObject.AddComponent(typeof(AudioSource)) as AudioSource;
+        bgAudioSource = gameObject.AddComponent<AudioSource>();
+        bg2AudioSource = gameObject.AddComponent<AudioSource>();
     }
 
  //   /// <summary>

@@ -178,7 +178,7 @@ public class PanelDownloader
 			//把文件存储到可下载目录
 			using (var fs = new FileStream(path, FileMode.Create))
 			{
-				fs.Write(bytes, 0, (int)bytes.Length); //写入资源
+				fs.Write(bytes, 0, bytes.Length); //写入资源
 			}
 			//继续检查是否下载完成
 			if (_lastDownPanel == panelName)

@@ -17,7 +17,7 @@ public class PoolGameObject : PoolObject<GameObject>
 
     public override GameObject OnCreate(GameObject poolObject)
     {
-        var go = (Object.Instantiate(poolObject) as GameObject);
+        var go = Object.Instantiate(poolObject);
         go.transform.SetParent(parent.transform);
         go.transform.localScale = Vector3.one;
         go.transform.position = Vector3.zero;

@@ -62,7 +62,7 @@ public class UIManager : Singleton<UIManager>
         if (cameraObject == null)
         {
             cameraObject = SingletonMono<ResourceManager>.Instance.LoadAssetSync(ROOT_PREFAB, ResourceLocation.Auto) as GameObject;
-            cameraObject = Object.Instantiate(cameraObject, Vector3.zero, Quaternion.identity) as GameObject;
+            cameraObject = Object.Instantiate(cameraObject, Vector3.zero, Quaternion.identity);
             cameraObject.name = "UICamera";
         }
         if (cameraObject == null)

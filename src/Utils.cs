@@ -44,8 +44,8 @@ public class Utils
     public static string sign(Dictionary<string, Object> reqMap, string apiKey)
     {
         var map = (from p in reqMap where
-                ((string)p.Key).Equals("sign") == false && ((string)p.Key).Equals("signType") == false orderby p.Key 
-                    ascending select p).ToDictionary((p => p.Key), o=> o.Value);
+                p.Key.Equals("sign") == false && p.Key.Equals("signType") == false orderby p.Key 
+                    ascending select p).ToDictionary(p => p.Key, o=> o.Value);
         StringBuilder signStr = new StringBuilder();
         foreach (var item in map)
         {
