@@ -88,8 +88,7 @@ public class AssetAsyncLoader : BaseAssetAsyncLoader
         if (!isOver) return;
         // The asset is read from the ResourceManager cache by name, not taken from the bundle
         // loader.
-        var cache = ResourceManager.Instance.GetAssetCache(AssetName);
-        asset = cache;
+        asset = ResourceManager.Instance.GetAssetCache(AssetName);
         if (callback != null) callback.Invoke(asset, callbackParam);
 
         // Disposed only after the callback, so the bundle loader is still alive while the callback

@@ -32,10 +32,8 @@ public class ByteUtil
     /// <returns></returns>
     public static uint BytesToUint(byte[] bytes)
     {
-        uint temp = 0;
         // Reads bytes[0..3] in little-endian order, the inverse of UintToBytes. It needs at least
         // 4 bytes, and any bytes after the fourth are ignored.
-        temp = (uint)((bytes[3] << 24 | bytes[2] << 16) | bytes[1] << 8 | bytes[0]);
-        return temp;
+        return (uint)((bytes[3] << 24 | bytes[2] << 16) | bytes[1] << 8 | bytes[0]);
     }
 }

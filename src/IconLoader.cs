@@ -67,7 +67,7 @@ public class IconLoader {
 
     public static void LoadHolder(Image img,string fileName) {
         var path = HOLDER_ASSETBUNDLE + fileName;
-        var loader = ResourceManager.Instance.LoadAssetAsync(path, OnHolderLoad, img);
+        ResourceManager.Instance.LoadAssetAsync(path, OnHolderLoad, img);
     }
 
     private static void OnHolderLoad(object asset, object holderImg) {

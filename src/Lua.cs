@@ -34,8 +34,7 @@ public class Lua {
 
         // forceNew reads the live value and leaves the cache untouched.
         if(forceNew) {
-            T prop = Global.luaEnv.Global.GetInPath<T>(path);
-            return prop;
+            return Global.luaEnv.Global.GetInPath<T>(path);
         }
 
         if(!PROPERTY_CACHE.ContainsKey(path)) {
@@ -68,8 +67,7 @@ public class Lua {
         }
 
         if(forceNew) {
-            T prop = TABLE_CACHE[filepath].GetInPath<T>(path);
-            return prop;
+            return TABLE_CACHE[filepath].GetInPath<T>(path);
         }
 
         // The key is the two strings joined, so "ui/shop" with "cfg.max" becomes "ui/shopcfg.max".

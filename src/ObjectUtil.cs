@@ -243,7 +243,7 @@ public class ObjectUtil
         if (!found || trans == null || findCanvas == null)
             return;
 
-        string sortingLayerName = findCanvas.sortingLayerName; ;
+        string sortingLayerName = findCanvas.sortingLayerName;
         int index = findCanvas.sortingOrder;
 
         Renderer[] renderers = parent.GetComponentsInChildren<Renderer>(true);

@@ -148,7 +148,6 @@ public class PanelDownloader
 			// The entry is removed after DownloadPanel has already been called with its fields, so
 			// the queue head stays valid during that call.
 			_waitingPanelList.RemoveAt(0);
-			entry = null;
 		}
 		//如果队列没有资源，下载完成
 		else

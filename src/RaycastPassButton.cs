@@ -35,8 +35,6 @@ public class RaycastPassButton : MonoBehaviour, IPointerClickHandler, IPointerDo
         // RaycastAll gathers every hit under the pointer, including this button, so the callback
         // must skip its own object.
         UnityEngine.EventSystems.EventSystem.current.RaycastAll(data, results);
-        RaycastResult tmp = data.pointerCurrentRaycast;
-        GameObject go = tmp.gameObject;
         // Without a callback the click is silently consumed by this overlay.
         if(raycastCallback != null)
         {

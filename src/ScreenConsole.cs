@@ -38,6 +38,6 @@ public class ScreenConsole : MonoBehaviour
         }
 
         // Shows the last average, which stays 0.0 until the first window closes.
-        simpleTxt.text = "FPS:" + (fps).ToString("F1");
+        simpleTxt.text = "FPS:" + fps.ToString("F1");
     }
 }

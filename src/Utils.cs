@@ -33,8 +33,7 @@ public class Utils
     {
 
         System.DateTime startTime = TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970, 1, 1, 0, 0, 0, 0));
-        long t = (time.Ticks - startTime.Ticks) / 10000;   //除10000调整为13位的ms时间戳      
-        return t;
+        return (time.Ticks - startTime.Ticks) / 10000;   //除10000调整为13位的ms时间戳
     }
 
     /**
