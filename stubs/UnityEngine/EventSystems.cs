@@ -27,7 +27,6 @@ namespace UnityEngine.EventSystems
         public Vector2 pressPosition { get; set; }
         public Vector2 delta { get; set; }
         public GameObject pointerEnter { get; set; }
-        public RaycastResult pointerCurrentRaycast { get; set; }
     }
 
     public struct RaycastResult
